@@ -230,6 +230,9 @@ public class DEF
 		EncryptedPlayerPrefs.SetInt("gScore",gScore);
 		EncryptedPlayerPrefs.SetInt("gBestScore",gBestScore);
 		EncryptedPlayerPrefs.SetInt("gPlayerIndex",gPlayerIndex);
+		EncryptedPlayerPrefs.SetInt("gScoreLevel",gScoreLevel);
+		EncryptedPlayerPrefs.SetInt("gCoinLevel",gCoinLevel);
+		EncryptedPlayerPrefs.SetInt("gSuperLevel",gSuperLevel);
 
         // Every entry is followed by a comma, so 20 heroes give "a,b,...,t," and splitting yields
         // 21 parts, the last one empty.
@@ -309,6 +312,13 @@ public class DEF
         {
             string tLong = EncryptedPlayerPrefs.GetString("gFreeGatcha");
             gFreeGatcha = System.Convert.ToInt64(tLong);
+        }
+
+        if (EncryptedPlayerPrefs.HasKey("gScoreLevel"))
+        {
+            gScoreLevel = EncryptedPlayerPrefs.GetInt("gScoreLevel");
+            gCoinLevel = EncryptedPlayerPrefs.GetInt("gCoinLevel");
+            gSuperLevel = EncryptedPlayerPrefs.GetInt("gSuperLevel");
         }
 
         // A missing ADMOB key leaves the current flag unchanged.

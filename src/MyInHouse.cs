@@ -258,6 +258,13 @@ public class MyInHouse : MonoBehaviour
 
 	public void ShowIcon()
 	{
+		if( PACKAGE_NAME != null && m_Icon.gameObject.activeSelf == false )
+		{
+			m_Icon.gameObject.SetActive( true );
+			m_Timer = 1;
+
+			MyParse.SHOW_MY_SMART_BANNER();
+		}
 	}
 
 	public void OnClick_Banner()

@@ -92,7 +92,6 @@ public class pop_all_iap : MonoBehaviour
 		gameObject.SetActive(true);
 		m_UIPopIAP.gameObject.SetActive(false);
 		m_UIPopLess.gameObject.SetActive(true);
-		OnClick_Open();
 	}
 
 	public void OnClick_OpenIAP()

@@ -171,7 +171,7 @@ public class screen_intro : MonoBehaviour {
 	
 	public void HidePlus() {
 		DEF.DEBUG("!!!!!!!!!!!!!!!!!!!!!!!!!! Hide Google Plus !!!!!!!!!!!!!!!!!!!!!!!!!!");
-		PlusButton.Show();
+		PlusButton.Hide();
 	}
 	
 	void PlusButtonClicked() {

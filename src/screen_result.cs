@@ -539,7 +539,7 @@ public class screen_result : MonoBehaviour {
 	}
 	public void OnClick_Upgrade() {
 		if( m_TouchOK && m_CoinTimer == 0) {
-			
+			GameObject.Find("UI Root").transform.Find("screen_upgrade").GetComponent<screen_upgrade>().OnClick_Open();
 		}
 	}
 	

@@ -176,7 +176,7 @@ public class screen_select : MonoBehaviour {
 				
 				m_Move = DIRECT.STOP;
 				
-				m_ShowPercent = DEF.gHeroOpen[m_Focus];
+				m_ShowPercent = DEF.GetHeroOpen(m_Focus);
 			}
 		}
 		else if (m_Move == DIRECT.RIGHT) 
@@ -189,7 +189,7 @@ public class screen_select : MonoBehaviour {
 				
 				m_Move = DIRECT.STOP;
 				
-				m_ShowPercent = DEF.gHeroOpen[m_Focus];
+				m_ShowPercent = DEF.GetHeroOpen(m_Focus);
 			}
 		}
 		else if (m_Move == DIRECT.LEFT_END) 
@@ -205,7 +205,7 @@ public class screen_select : MonoBehaviour {
 				
 				m_Move = DIRECT.STOP;
 				
-				m_ShowPercent = DEF.gHeroOpen[m_Focus];
+				m_ShowPercent = DEF.GetHeroOpen(m_Focus);
 			}
 		}
 		else if (m_Move == DIRECT.RIGHT_END) 
@@ -219,7 +219,7 @@ public class screen_select : MonoBehaviour {
 				
 				m_Move = DIRECT.STOP;
 				
-				m_ShowPercent = DEF.gHeroOpen[m_Focus];
+				m_ShowPercent = DEF.GetHeroOpen(m_Focus);
 			}
 		}
 
@@ -231,7 +231,7 @@ public class screen_select : MonoBehaviour {
 				// focus, so the focused card sits at x = 0.
 				Temp.x = 0 + 180 * i + m_ScrollPos;
 
-				if (DEF.gHeroOpen[i] < 100) 
+				if (DEF.GetHeroOpen(i) < 100) 
 				{
 					m_Hero[i].GetComponent<UISprite>().GrayScale(true);
 				}
@@ -326,7 +326,7 @@ public class screen_select : MonoBehaviour {
 				{
 					m_Scroll[i].GetComponent<UISprite>().color = UG.COLOR(255.0f, 0.0f, 0.0f);
 				}
-				else if (DEF.gHeroOpen[i] == 100)
+				else if (DEF.GetHeroOpen(i) == 100)
 				{
 					m_Scroll[i].GetComponent<UISprite>().color = UG.COLOR(255.0f, 120.0f, 0.0f);
 				}
@@ -345,7 +345,7 @@ public class screen_select : MonoBehaviour {
 		transform.Find ("base").Find ("hero_state_2").gameObject.SetActive (true);
 		
 		// A value of 100 in gHeroOpen means unlocked; lower values are an unlock percentage.
-		if (DEF.gHeroOpen[m_Focus] < 100)
+		if (DEF.GetHeroOpen(m_Focus) < 100)
 		{
 			transform.Find("base").Find("hero_state_2").GetComponent<UILabel>().text = "[505050]Lock[-]";
 
@@ -373,11 +373,11 @@ public class screen_select : MonoBehaviour {
 			{
 				// Counts the shown percentage up one per tick toward the real value, keeping the
 				// label enlarged until it arrives.
-				if(m_ShowPercent < DEF.gHeroOpen[m_Focus])
+				if(m_ShowPercent < DEF.GetHeroOpen(m_Focus))
 				{
 					transform.Find("base").Find("hero_state").transform.localScale =new Vector3(1.1f, 1.1f, 1.0f);
 					m_ShowPercent ++;
-					if(m_ShowPercent >= DEF.gHeroOpen[m_Focus])
+					if(m_ShowPercent >= DEF.GetHeroOpen(m_Focus))
 					{
 						transform.Find("base").Find("hero_state").transform.localScale =new Vector3(1.0f, 1.0f, 1.0f);
 					}
@@ -395,7 +395,7 @@ public class screen_select : MonoBehaviour {
 			transform.Find("base").Find("hero_state_2").GetComponent<UILabel>().text = Datamager.PLAYER_TEXT (m_Focus);
 			transform.Find ("base").Find ("hero_state").transform.localPosition = new Vector3 (0, -496, 0);
 
-			if(m_Focus == DEF.gPlayerIndex)
+			if(m_Focus == DEF.GetHeroIndex())
 			{
 				transform.Find("base").Find("hero_state").GetComponent<UILabel>().text = "[ffaa00]selected[-]";
 			}
@@ -408,7 +408,7 @@ public class screen_select : MonoBehaviour {
 		{
 		// The button image has to agree with the action DrawButton takes for the same focus and
 		// unlock state.
-		if (DEF.gHeroOpen[m_Focus] < 100)
+		if (DEF.GetHeroOpen(m_Focus) < 100)
 		{
 			if( m_Focus == 2 || m_Focus == 3 || m_Focus == 4)
 			{
@@ -423,7 +423,7 @@ public class screen_select : MonoBehaviour {
 				transform.Find ("base").Find ("button").Find ("image").GetComponent<UISprite>().spriteName = "button_buy";
 			}
 		}
-		else if (m_Focus == DEF.gPlayerIndex)
+		else if (m_Focus == DEF.GetHeroIndex())
 		{
 			transform.Find ("base").Find ("button").Find ("image").GetComponent<UISprite>().spriteName = "button_go";
 		}
@@ -489,18 +489,18 @@ public class screen_select : MonoBehaviour {
 
 				if(m_ButtonSort == BUTTON.OK)
 				{
-					if(DEF.gHeroOpen[m_Focus] == 100)
+					if(DEF.GetHeroOpen(m_Focus) == 100)
 					{
 						// Pressing the button on the character already selected starts the game;
 						// on any other unlocked character, the press selects it.
-						if(DEF.gPlayerIndex == m_Focus)
+						if(DEF.GetHeroIndex() == m_Focus)
 						{
 							gameObject.SetActive(false);
 							GameObject.Find ("UI Root").transform.Find ("screen_game").GetComponent<screen_game> ().GameStart ();
 						}
 						else
 						{
-							DEF.gPlayerIndex = m_Focus;
+							DEF.SetHeroIndex(m_Focus);
 							// Resets the focus timer so the card and status label replay their pop
 							// animation on the new selection.
 							m_FocusTimer = 0;
@@ -592,8 +592,8 @@ public class screen_select : MonoBehaviour {
 		transform.Find ("base").Find ("hero_state").GetComponent<UILabel>().text = "[ffaa00]selected[-]";
 
 		// Starts with the selected character centred; SceenStart sets this again on every enable.
-		m_ScrollPos = DEF.gPlayerIndex * (-180);
-		m_Focus = DEF.gPlayerIndex;
+		m_ScrollPos = DEF.GetHeroIndex() * (-180);
+		m_Focus = DEF.GetHeroIndex();
 
 		SceenStart ();
 	}
@@ -604,8 +604,8 @@ public class screen_select : MonoBehaviour {
 	/// </summary>
 	void SceenStart()
 	{
-		m_ScrollPos = DEF.gPlayerIndex * (-180);
-		m_Focus = DEF.gPlayerIndex;
+		m_ScrollPos = DEF.GetHeroIndex() * (-180);
+		m_Focus = DEF.GetHeroIndex();
 		
 		m_Move = DIRECT.STOP;
 
