@@ -33,6 +33,7 @@ public static class Program
 	public static void Load(params string[] args)
 	{
 		string scene = "game";
+		UnityEngine.Random.m_Random = new System.Random(1);
 		DEF.ANDROID_SMART_CHECK_URL = DEF.IOS_SMART_CHECK_URL = NO_SMART_CHECK;
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
