@@ -51,4 +51,49 @@ public class JobTests
 		Assert.True(DEF.GetScore() > 0);
 		Assert.Equal(DEF.GetScore(), DEF.gBestScore);
 	}
+
+	[Fact]
+	public void J3_ContinueAfterAHit()
+	{
+		Play.ToIntro();
+		Play.ToRound();
+		for (int i = 0; i < 3000 && !Play.Active("UI Root/screen_game/game/retry"); i++) Play.Do("frames 1");
+		int score = DEF.GetScore();
+		Play.Do("send UI Root/screen_game OnClick_Retry", "frames 100");
+		Assert.Contains("[unityads] video rewardedVideoZone played to its end", Play.Log);
+		Assert.False(Play.Active("UI Root/screen_result"));
+		Assert.Equal(score, DEF.GetScore());
+		Play.UntilResult();
+		Assert.False(Play.Active("UI Root/screen_game/game/retry"));
+		Assert.True(DEF.GetScore() >= score);
+	}
+
+	[Fact]
+	public void J4_ResultScreen()
+	{
+		string data = Play.Folder();
+		Play.ToIntro(data);
+		DEF.gPlay_Count = 3;
+		DEF.SetScoreLevel(60);
+		Play.ToRound();
+		Play.UntilResult();
+		int score = DEF.GetScore();
+		Assert.True(score > 100);
+		Assert.Equal("big_num_" + score % 10, Play.Get<UISprite>("UI Root/screen_result/pop/now/num_1").spriteName);
+		Assert.Contains("[social] score " + score + " on YOUR_ANDROID_LEADERBOARD_ID", Play.Log);
+		Play.Do("frames 300");
+		Assert.True(DEF.GetLevel() >= 1);
+		Assert.Contains("[social] achievement YOUR_MISSION_3_ACHIEVEMENT_ID 100%", Play.Log);
+		Assert.Contains("[analytics] screen Grade Up", Play.Log);
+		int coins = DEF.GetCoin();
+		Play.Do("send UI Root/screen_result OnClick_UnityAD", "frames 150");
+		Assert.Equal(coins + 200, DEF.GetCoin());
+		Play.Do("send UI Root/screen_result OnClick_Upgrade");
+		Assert.True(Play.Active("UI Root/screen_upgrade"));
+		Play.Do("send UI Root/screen_upgrade OnClick_Close", "key escape", "frames 10");
+		Assert.True(Play.Active("UI Root/screen_intro"));
+		Assert.False(Play.Active("UI Root/screen_result"));
+		Play.Start(data);
+		Assert.Equal(score, DEF.gBestScore);
+	}
 }

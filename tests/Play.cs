@@ -56,7 +56,9 @@ static class Play
 	{
 		int from = m_Log.GetStringBuilder().Length;
 		foreach (string c in commands) Program.Command(c);
-		return m_Log.ToString().Substring(from);
+		string printed = m_Log.ToString().Substring(from);
+		Assert.DoesNotContain("[engine] exception", printed);
+		return printed;
 	}
 
 	public static string Log { get { return m_Log.ToString(); } }
