@@ -96,4 +96,123 @@ public class JobTests
 		Play.Start(data);
 		Assert.Equal(score, DEF.gBestScore);
 	}
+
+	[Fact]
+	public void J5_Upgrades()
+	{
+		string data = Play.Folder();
+		Play.ToIntro(data);
+		Play.Do("send UI Root/screen_upgrade OnClick_Open", "send UI Root/screen_upgrade OnClick_ScoreUP");
+		Assert.True(Play.Active("UI Root/pop_all_iap/pop_less"));
+		Assert.False(Play.Active("UI Root/pop_all_iap/pop"));
+		DEF.SetCoin(250);
+		Play.Do("send UI Root/pop_all_iap OnClick_Close", "send UI Root/screen_upgrade OnClick_ScoreUP", "send UI Root/screen_upgrade OnClick_CoinUP");
+		Assert.Equal(1, DEF.GetScoreLevel());
+		Assert.Equal(1, DEF.GetCoinLevel());
+		Assert.Equal(50, DEF.GetCoin());
+		Assert.Equal(0.1f, Play.Get<UISprite>("UI Root/screen_upgrade/coin_gage").fillAmount);
+		DEF.SetCoin(1000);
+		DEF.SetSuperLevel(10);
+		Play.Do("send UI Root/screen_upgrade OnClick_SuperUP");
+		Assert.Equal(10, DEF.GetSuperLevel());
+		Assert.Equal(1000, DEF.GetCoin());
+		Play.Start(data);
+		Assert.Equal(1, DEF.GetScoreLevel());
+		Assert.Equal(1, DEF.GetCoinLevel());
+		Assert.Equal(50, DEF.GetCoin());
+	}
+
+	[Fact]
+	public void J6_HeroShop()
+	{
+		string data = Play.Folder();
+		Play.ToIntro(data);
+		Play.Do("send UI Root/screen_intro OnClick_Shop");
+		Assert.Equal(25, Scene.Lookup("UI Root/screen_shop/Scroll/Grid").transform.m_Children.Count);
+		Assert.Equal("shop_back_update", Play.Get<UISprite>("UI Root/screen_shop/Scroll/Grid/item(Clone)#23").spriteName);
+		Assert.Equal("shop_back_select", Play.Get<UISprite>("UI Root/screen_shop/Scroll/Grid/item(Clone)#0").spriteName);
+		Play.Do("send UI Root/screen_shop/Scroll/Grid/item(Clone)#1 OnClick", "frames 3");
+		Assert.True(Play.Active("UI Root/screen_shop/pop_shop_buy/pop/facebook"));
+		Play.Do("send UI Root/screen_shop/pop_shop_buy Close", "send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 3");
+		Assert.Equal("FRANKEN", Play.Get<UILabel>("UI Root/screen_shop/pop_shop_buy/pop/buy/name").text);
+		Play.Do("send UI Root/screen_shop/pop_shop_buy Buy");
+		Assert.True(Play.Active("UI Root/pop_all_iap/pop_less"));
+		Assert.Equal(0, DEF.GetHeroOpen(5));
+		DEF.SetCoin(1200);
+		Play.Do("send UI Root/pop_all_iap OnClick_Close", "send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 3", "send UI Root/screen_shop/pop_shop_buy Buy");
+		Assert.Equal(100, DEF.GetHeroOpen(5));
+		Assert.Equal(200, DEF.GetCoin());
+		DEF.gCarNew[5] = 100;
+		Play.Do("send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 3");
+		Assert.Equal(5, DEF.GetHeroIndex());
+		Play.Do("send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 30");
+		Assert.False(Play.Active("UI Root/screen_shop"));
+		Assert.Equal(0, DEF.gCarNew[5]);
+		Assert.Equal("hero_franken_r1", Play.Get<UISprite>("UI Root/screen_game/game/hero").spriteName);
+		Play.Start(data);
+		Assert.Equal(5, DEF.GetHeroIndex());
+		Assert.Equal(100, DEF.GetHeroOpen(5));
+	}
+
+	[Fact]
+	public void J7_Draw()
+	{
+		Play.ToIntro();
+		Play.Do("send UI Root/screen_intro OnClick_Gatcha", "send UI Root/screen_gatcha OnClick_Start", "frames 15");
+		Assert.True(Play.Active("UI Root/pop_all_iap/pop_less"));
+		DEF.SetCoin(150);
+		Play.Do("send UI Root/pop_all_iap OnClick_Close", "send UI Root/screen_gatcha OnClick_Start", "frames 200");
+		Assert.Equal(50, DEF.GetCoin());
+		Assert.True(Play.Active("UI Root/screen_gatcha_result"));
+		string name = Play.Get<UILabel>("UI Root/screen_gatcha_result/result/title/name").text;
+		int hero = 0;
+		while (Datamager.PLAYER_NAME(hero) != name) hero++;
+		Assert.Equal(100, DEF.GetHeroOpen(hero));
+		Assert.Equal(100, DEF.gCarNew[hero]);
+		Play.Do("send UI Root/screen_gatcha_result OnClick_Share", "key escape", "frames 10");
+		Assert.Contains("[android] ShareBox(", Play.Log);
+		Assert.False(Play.Active("UI Root/screen_gatcha_result"));
+		Play.Do("send UI Root/screen_gatcha OnClick_Free_Start", "frames 200");
+		Assert.Contains("[unityads] video rewardedVideoZone played to its end", Play.Log);
+		Assert.True(Play.Active("UI Root/screen_gatcha_result"));
+		Assert.Matches("^[23]:[0-5][0-9]$", Play.Get<UILabel>("UI Root/screen_gatcha/button_free/time").text);
+		Play.Do("send UI Root/screen_gatcha_result Close", "frames 10", "key escape", "frames 15");
+		Assert.False(Play.Active("UI Root/screen_gatcha"));
+	}
+
+	[Fact]
+	public void J8_CoinStore()
+	{
+		Play.ToIntro();
+		Play.Do("send UI Root/pop_all_iap OnClick_Open", "send UI Root/pop_all_iap OnClick_2Dollar", "frames 10");
+		Assert.Contains("[billing] 2_dollar_dighero: not paid, nothing delivered", Play.Log);
+		Assert.Equal(0, DEF.GetCoin());
+		Play.Do("send MyIAP BuyProduct 2_dollar_dighero");
+		Assert.Equal(2400, DEF.GetCoin());
+		Assert.True(Play.Active("UI Root/screen_get_coin"));
+		Play.Do("frames 10", "send UI Root/pop_all_iap OnClick_Open", "send UI Root/pop_all_iap OnClick_Free_AD", "frames 10");
+		Assert.Equal(2520, DEF.GetCoin());
+		Play.Do("send UI Root/pop_all_iap OnClick_Open", "send UI Root/pop_all_iap OnClick_Free_AD", "frames 10");
+		Assert.Equal(2520, DEF.GetCoin());
+		Assert.True(Play.Get<UISprite>("UI Root/pop_all_iap/pop/free_ad").isGrey);
+		Play.Do("send UI Root/pop_all_iap OnClick_Free");
+		Assert.Contains("[igaw] offerwall shown", Play.Log);
+		Play.Do("send UI Root/pop_all_iap OnClick_Open", "key escape", "frames 2");
+		Assert.False(Play.Active("UI Root/pop_all_iap"));
+	}
+
+	[Fact]
+	public void J9_CoinPopup()
+	{
+		Play.ToIntro();
+		Play.Do("send UI Root/screen_intro OnClick_Shop", "send UI Root/screen_get_coin Open 300");
+		Assert.Equal(300, DEF.GetCoin());
+		Assert.Equal("300", Play.Get<UILabel>("UI Root/screen_get_coin/count").text);
+		Play.Do("frames 10");
+		Assert.False(Play.Active("UI Root/screen_get_coin"));
+		Play.Do("frames 40");
+		Assert.InRange(int.Parse(Play.Get<UILabel>("UI Root/screen_shop/coin/count").text), 1, 299);
+		Play.Do("frames 200");
+		Assert.Equal("300", Play.Get<UILabel>("UI Root/screen_shop/coin/count").text);
+	}
 }

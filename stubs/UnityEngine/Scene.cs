@@ -100,13 +100,17 @@ namespace UnityEngine
 			foreach (string[] m in messages) GameObject.Find(m[0]).SendMessage(m[1], m[2]);
 			Input.BeginFrame();
 
-			foreach (MonoBehaviour b in m_Behaviours.ToArray())
+			// The newest components first, so an overlay opened over a screen takes the back key
+			// before the screen under it.
+			MonoBehaviour[] order = m_Behaviours.ToArray();
+			System.Array.Reverse(order);
+			foreach (MonoBehaviour b in order)
 			{
 				if (b.m_Started || !Live(b)) continue;
 				b.m_Started = true;
 				b.Call("Start");
 			}
-			foreach (MonoBehaviour b in m_Behaviours.ToArray())
+			foreach (MonoBehaviour b in order)
 				if (b.m_Started && Live(b)) b.Call("Update");
 
 			foreach (Coroutine c in m_Coroutines.ToArray())
