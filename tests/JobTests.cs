@@ -215,4 +215,99 @@ public class JobTests
 		Play.Do("frames 200");
 		Assert.Equal("300", Play.Get<UILabel>("UI Root/screen_shop/coin/count").text);
 	}
+
+	[Fact]
+	public void J10_SoundSetting()
+	{
+		Play.ToIntro();
+		Play.Do("send UI Root/screen_intro OnClick_Setting");
+		Assert.Equal(0, DEF.gSound_ON);
+		Assert.Equal("intro_sound_off", Play.Get<UISprite>("UI Root/screen_intro/icon_setting").spriteName);
+		Assert.False(Play.Get<AudioSource>("UI Root/screen_game/bgm").isPlaying);
+		Play.Do("send UI Root/screen_intro/pop_setting Open 0", "send UI Root/screen_intro/pop_setting OnClick_Sound");
+		Assert.Equal(1, DEF.gSound_ON);
+		Assert.Equal("sound_on", Play.Get<UISprite>("UI Root/screen_intro/pop_setting/sound_setting").spriteName);
+		Assert.True(Play.Get<AudioSource>("UI Root/screen_game/bgm").isPlaying);
+	}
+
+	[Fact]
+	public void J11_GoogleSignIn()
+	{
+		Play.ToIntro();
+		Play.Do("send UI Root/screen_intro/pop_setting Open 0", "frames 1");
+		Assert.Equal("g_signout", Play.Get<UISprite>("UI Root/screen_intro/pop_setting/google_plus").spriteName);
+		Play.Do("send UI Root/screen_intro/pop_setting OnClick_Google", "frames 1");
+		Assert.Equal("g_signin", Play.Get<UISprite>("UI Root/screen_intro/pop_setting/google_plus").spriteName);
+		Play.Do("send UI Root/screen_intro/pop_setting OnClick_Google", "frames 1");
+		Assert.Equal("g_signout", Play.Get<UISprite>("UI Root/screen_intro/pop_setting/google_plus").spriteName);
+	}
+
+	[Fact]
+	public void J12_AchievementsAndLeaderboard()
+	{
+		Play.ToIntro();
+		Assert.Contains("[social] leaderboard", Play.Do("send UI Root/screen_intro OnClick_Leader"));
+		Assert.Contains("[social] achievements", Play.Do("send UI Root/screen_intro OnClick_Achievement"));
+		MyGameCenter.GetInstance().LogoutAndroid();
+		string printed = Play.Do("send UI Root/screen_intro OnClick_Achievement");
+		Assert.DoesNotContain("[social] achievements", printed);
+		Assert.Contains("[social] Player signed in", printed);
+	}
+
+	[Fact]
+	public void J13_RateMoreGamesShareSocial()
+	{
+		Play.ToIntro();
+		Assert.Contains("[app] OpenURL " + DEF.ANDROID_URL, Play.Do("send UI Root/screen_intro OnClick_Rate"));
+		Assert.Contains("[app] OpenURL " + DEF.ANDROID_MOREGAME_URL, Play.Do("send UI Root/screen_intro OnClick_MoreGame"));
+		Play.Do("send UI Root/screen_intro OnClick_Share", "send UI Root/screen_intro/pop_melneren OnClick_Facebook", "frames 12");
+		Play.Do("send UI Root/screen_intro/pop_melneren OnClick_Twiiter", "frames 12", "send UI Root/screen_intro/pop_melneren OnClick_Google", "frames 12");
+		Play.Do("send UI Root/screen_intro/pop_melneren OnClick_Share", "frames 12");
+		foreach (string line in new[] { "intent ACTION_VIEW " + DEF.FACEBOOK_URL, "intent ACTION_VIEW " + DEF.TWIITER_URL_EN, "GoGooglePlus", "intent ACTION_SEND",
+			"[Intro] go rate", "[Intro] go moregame", "[Melneren] melneren facebook", "[Melneren] melneren google", "[Melneren] melneren share" })
+			Assert.Contains(line, Play.Log);
+		Assert.DoesNotContain("[Melneren] Google Plus", Play.Do("send AN_PlusButton OnClick"));
+		Play.Do("send UI Root/screen_intro OnClick_Shop", "send UI Root/screen_shop OnClick_Close");
+		Assert.Contains("[Melneren] Google Plus", Play.Do("send AN_PlusButton OnClick"));
+		Assert.Contains("[app] OpenURL " + DEF.ANDROID_URL, Play.Do("send UI Root/screen_result OnClick_RatePOP_OK"));
+		Assert.Equal(-1, DEF.gRATE);
+	}
+
+	[Fact]
+	public void J14_BackKey()
+	{
+		Play.ToIntro();
+		Assert.Contains("[admob] banner YOUR_ANDROID_ADMOB_SMALL_ID hidden", Play.Do("key escape", "frames 2"));
+		Assert.True(Play.Active("UI Root/pop_end_android"));
+		Play.Do("frames 10", "key escape", "frames 2");
+		Assert.False(Play.Active("UI Root/pop_end_android"));
+		Assert.Contains("[admob] banner YOUR_ANDROID_ADMOB_SMALL_ID shown", Play.Log);
+		Play.Do("send UI Root/screen_intro OnClick_Share", "key escape", "frames 2");
+		Assert.False(Play.Active("UI Root/screen_intro/pop_melneren"));
+		Assert.False(Play.Active("UI Root/pop_end_android"));
+		Play.Do("key escape", "frames 2", "send UI Root/pop_end_android OnClick_Go");
+		Assert.Contains("[app] OpenURL " + DEF.ANDROID_MOREGAME_URL, Play.Log);
+		Play.Do("send UI Root/pop_end_android OnClick_OK");
+		Assert.Contains("[igaw] endSession", Play.Log);
+		Assert.True(Application.m_Quit);
+	}
+
+	[Fact]
+	public void J15_TitleSecret()
+	{
+		Play.ToIntro();
+		Transform title = Scene.Lookup("UI Root/screen_intro/title").transform;
+		Play.Do("send UI Root/screen_intro OnClick_Title");
+		bool shaken = false;
+		for (int i = 0; i < 6; i++) { Play.Do("frames 1"); shaken |= title.localPosition.x != 0; }
+		Assert.True(shaken);
+		Play.Do("frames 30", "send UI Root/screen_intro OnClick_Title", "send UI Root/screen_intro OnClick_Title", "send UI Root/screen_intro OnClick_Title");
+		Assert.Equal(0, DEF.GetHeroOpen(1));
+		Play.Do("send UI Root/screen_intro OnClick_Title");
+		Assert.Equal(100, DEF.GetHeroOpen(1));
+		Assert.Equal(100, DEF.gCarNew[1]);
+		Assert.True(Play.Active("UI Root/screen_gatcha_result"));
+		Assert.Equal("KING JELLY", Play.Get<UILabel>("UI Root/screen_gatcha_result/result/title/name").text);
+		Assert.Contains("[social] achievement YOUR_MISSION_2_ACHIEVEMENT_ID 100%", Play.Log);
+	}
 }
