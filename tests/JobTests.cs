@@ -310,4 +310,96 @@ public class JobTests
 		Assert.Equal("KING JELLY", Play.Get<UILabel>("UI Root/screen_gatcha_result/result/title/name").text);
 		Assert.Contains("[social] achievement YOUR_MISSION_2_ACHIEVEMENT_ID 100%", Play.Log);
 	}
+
+	[Fact]
+	public void J16_InHousePromotion()
+	{
+		string data = Play.Folder();
+		string banner = Path.Combine(data, "b.jpg"), packet = Path.Combine(data, "packet.txt");
+		File.WriteAllText(banner, "JPEG");
+		File.WriteAllText(packet, "com.a+https://store/a+file://" + banner + "$\ncom.b+https://store/b+file://" + banner + "$com.c+x");
+		string[] options = { "--smart-check", "file://" + packet, "--installed", "com.a" };
+		Play.Start(data, options);
+		DEF.gBestScore = 10;
+		Play.Do("frames 5");
+		Assert.Contains("[android] isPackageExisted(com.a)", Play.Log);
+		Assert.True(File.Exists(Path.Combine(data, "com.b.jpg")));
+		Assert.True(Play.Active("UI Root/MyInHouse/Banner"));
+		Assert.Contains("[app] OpenURL https://store/b", Play.Do("send UI Root/MyInHouse OnClick_Banner", "send UI Root/MyInHouse OnClick_BannerClose"));
+		Assert.Equal(1, DEF.gClick_MyBanner);
+		Assert.False(Play.Active("UI Root/MyInHouse/Banner"));
+		Play.Do("frames 300");
+		for (int i = 0; i < 14; i++) Play.Do("send UI Root/screen_intro Open");
+		Play.Do("frames 30");
+		Assert.True(Play.Active("UI Root/MyInHouse/icon"));
+		Assert.Equal(-125f, Scene.Lookup("UI Root/MyInHouse/icon").transform.localPosition.x);
+		Assert.Contains("[Banner] show smart banner", Play.Log);
+		Assert.Contains("[app] OpenURL https://store/b", Play.Do("send UI Root/MyInHouse OnClick_SmartBanner"));
+		Assert.False(Play.Active("UI Root/MyInHouse/icon"));
+		Assert.Equal("com.b$", PlayerPrefs.GetString("Clicked_List"));
+		Play.Start(data, options);
+		Play.Do("frames 5");
+		Assert.Contains("PACKAGE Already Clicked !!!!! ############# com.b", Play.Log);
+		Assert.Contains("Banner Load From FILE", Play.Log);
+	}
+
+	[Fact]
+	public void J17_SaveAndLoad()
+	{
+		string data = Play.Folder();
+		Play.ToIntro(data);
+		DEF.SetCoin(1234);
+		DEF.SetHeroOpen(7, 100);
+		DEF.gBestScore = 55;
+		DEF.gSound_ON = 0;
+		DEF.gRATE = -1;
+		DEF.gFreeGatcha = 42;
+		DEF.ADMOB = false;
+		DEF.SAVE();
+		Play.Start(data);
+		Assert.Equal(1234, DEF.GetCoin());
+		Assert.Equal(100, DEF.GetHeroOpen(7));
+		Assert.Equal(55, DEF.gBestScore);
+		Assert.Equal(0, DEF.gSound_ON);
+		Assert.Equal(-1, DEF.gRATE);
+		Assert.Equal(42, DEF.gFreeGatcha);
+		Assert.False(DEF.ADMOB);
+		string prefs = Path.Combine(data, "prefs.txt");
+		File.WriteAllText(prefs, File.ReadAllText(prefs).Replace("gBestScore\t55", "gBestScore\t99999"));
+		Play.Start(data);
+		Assert.Equal(0, DEF.gBestScore);
+		Assert.Equal(1234, DEF.GetCoin());
+	}
+
+	[Fact]
+	public void J18_HeroSelectCarousel()
+	{
+		Play.ToIntro();
+		DEF.SetHeroOpen(5, 100);
+		Play.Do("disable UI Root/screen_intro", "send UI Root/screen_select Init", "enable UI Root/screen_select", "frames 10");
+		Assert.Equal(20, Scene.Lookup("UI Root/screen_select/base").transform.m_Children.FindAll(c => c.gameObject.name == "hero(Clone)").Count);
+		Assert.Equal(UG.COLOR(255, 120, 0), Play.Get<UISprite>("UI Root/screen_select/base/scroll_bar(Clone)#5").color);
+		Assert.Equal(UG.COLOR(255, 255, 255), Play.Get<UISprite>("UI Root/screen_select/base/scroll_bar(Clone)#6").color);
+		Play.Do("send UI Root/screen_select OnClick_Left", "frames 60");
+		Assert.Equal(UG.COLOR(255, 0, 0), Play.Get<UISprite>("UI Root/screen_select/base/scroll_bar(Clone)#19").color);
+		Assert.Equal("[505050]Lock[-]", Play.Get<UILabel>("UI Root/screen_select/base/hero_state_2").text);
+		Play.Do("send UI Root/screen_select OnClick_Button", "frames 20");
+		Assert.Equal("NINJA", Play.Get<UILabel>("UI Root/screen_select/buy_pop/pop/buy/name").text);
+		Play.Do("send UI Root/screen_select/buy_pop Close", "send UI Root/screen_select OnClick_Right", "frames 60", "send UI Root/screen_select OnClick_Right", "frames 20");
+		Assert.Equal("[ffaa00]???[-]", Play.Get<UILabel>("UI Root/screen_select/base/hero_state").text);
+		Play.Do("send UI Root/screen_select OnClick_Button", "frames 20");
+		Assert.True(Play.Active("UI Root/screen_select/buy_pop/pop/facebook"));
+		Play.Do("send UI Root/screen_select/buy_pop Close", "send UI Root/screen_select OnClick_Right", "frames 20");
+		Assert.Equal("GRADE [ffaa00]e[-]", Play.Get<UILabel>("UI Root/screen_select/base/hero_state").text);
+		for (int i = 0; i < 3; i++) Play.Do("send UI Root/screen_select OnClick_Right", "frames 20");
+		Play.Do("send UI Root/screen_select OnClick_Button", "frames 20");
+		Assert.Equal(5, DEF.GetHeroIndex());
+		Assert.Equal("[ffaa00]selected[-]", Play.Get<UILabel>("UI Root/screen_select/base/hero_state").text);
+		Play.Do("send UI Root/screen_select OnClick_Button", "frames 20");
+		Assert.False(Play.Active("UI Root/screen_select"));
+		Assert.True(Play.Active("UI Root/screen_game/game"));
+		Play.Do("enable UI Root/screen_select", "key escape", "frames 40");
+		Assert.False(Play.Active("UI Root/screen_select"));
+		Assert.True(Play.Active("UI Root/screen_intro"));
+	}
 }
