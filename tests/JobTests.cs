@@ -402,4 +402,138 @@ public class JobTests
 		Assert.False(Play.Active("UI Root/screen_select"));
 		Assert.True(Play.Active("UI Root/screen_intro"));
 	}
+
+	[Fact]
+	public void J19_BatchReward()
+	{
+		string data = Play.Folder();
+		Play.ToIntro(data);
+		Play.Do("send MyAndroidPlugin BatchReward x", "frames 1");
+		Assert.False(DEF.ADMOB);
+		Assert.Equal(1000, DEF.GetCoin());
+		Play.Start(data);
+		Assert.False(DEF.ADMOB);
+		Assert.Equal(1000, DEF.GetCoin());
+
+		Assert.True(new Batch.Item("coins", "pack").IsInBundle());
+		Assert.False(new Batch.Item("coins", null).IsInBundle());
+		Assert.True(new Batch.Application("app://", true).HasScheme());
+		Assert.False(new Batch.Application("com.a", false).HasScheme());
+		Assert.True(new Batch.Feature("gun", null, null, 0).IsLifetime());
+		Assert.False(new Batch.Feature("gun", null, "v", 60).IsLifetime());
+		Assert.False(new Batch.CodeErrorInfo(Batch.CodeErrorInfoType.MISSING_CONDITIONS).HasMissingApplications());
+		var missing = new System.Collections.Generic.List<Batch.Application> { new Batch.Application("com.a", false) };
+		Assert.True(new Batch.CodeErrorInfo(Batch.CodeErrorInfoType.MISSING_CONDITIONS, missing).HasMissingApplications());
+		Assert.Throws<System.ArgumentNullException>(() => new Batch.Item(null, "pack"));
+	}
+
+	[Fact]
+	public void J20_OfferwallReward()
+	{
+		Play.ToIntro();
+		Play.Do("send IgaworksUnityPluginAOS RewardInfo ck,Campaign,300,cv,rk");
+		Assert.Contains("[igaw] didGiveRewardItem cv rk", Play.Log);
+		Assert.Equal(300, DEF.GetCoin());
+		Assert.True(Play.Active("UI Root/screen_get_coin"));
+	}
+
+	[Fact]
+	public void J21_DisplayAdSample()
+	{
+		Play.Start(null, "--scene", "ads-sample");
+		Play.Do("frames 1");
+		foreach (string label in new[] { "showBanner", "showInterstitial", "showPopupAd", "LoadEndingAd", "LoadNativeAd", "ClickNativeAd" })
+			Play.Do("gui " + label, "frames 1");
+		Play.Do("key escape", "frames 1");
+		foreach (string line in new[] { "OnBannerAdReceiveSuccess", "OnInterstitialClosed", "OnPopupAdClosed", "ending ad YOUR_ENDING_SPOTKEY loaded",
+			"native ad YOUR_NATIVE_SPOTKEY impression", "native ad YOUR_NATIVE_SPOTKEY clicked", "ending ad YOUR_ENDING_SPOTKEY shown", "mOnBtnClickListener event received : True" })
+			Assert.Contains(line, Play.Log);
+	}
+
+	[Fact]
+	public void J22_InventoryExamples()
+	{
+		Play.Start(null, "--scene", "inventory");
+		Play.Do("frames 2");
+		Assert.Null(Scene.Lookup("Character").m_Components.Find(c => c is EquipItems));
+		Assert.Equal("Sword", Play.Get<UILabel>("Slot_Weapon/label").text);
+		Assert.Equal("Armor", Play.Get<UILabel>("Slot_Body/label").text);
+		Assert.Equal("", Play.Get<UILabel>("Slot_Shield/label").text);
+		Assert.Contains("[inventory] Character ", Play.Do("send RandomItem OnClick"));
+		Play.Do("send Slot_Weapon OnClick", "frames 1");
+		Assert.Equal("", Play.Get<UILabel>("Slot_Weapon/label").text);
+		Play.Do("send Slot_Weapon OnClick", "frames 1");
+		Assert.Equal("Sword", Play.Get<UILabel>("Slot_Weapon/label").text);
+	}
+
+	[Fact]
+	public void J23_BonusCoinAndRewardPopups()
+	{
+		Play.ToIntro();
+		Play.Do("enable UI Root/coin_ad", "frames 8");
+		Assert.NotEqual(1f, Scene.Lookup("UI Root/coin_ad/coin/10coin").transform.localScale.x);
+		Play.Do("send UI Root/coin_ad Clicked");
+		Assert.False(Play.Active("UI Root/coin_ad"));
+		Play.Do("enable UI Root/reward_pop", "send UI Root/reward_pop SetHero 3");
+		Assert.Equal("BOX MAN", Play.Get<UILabel>("UI Root/reward_pop/hero/name").text);
+		Transform hero = Scene.Lookup("UI Root/reward_pop/hero").transform;
+		float y = hero.localPosition.y;
+		Play.Do("frames 20");
+		Assert.NotEqual(y, hero.localPosition.y);
+		Assert.StartsWith("hero_boxman_f", Play.Get<UISprite>("UI Root/reward_pop/hero").spriteName);
+		Play.Do("send UI Root/reward_pop OnClickOK", "frames 12");
+		Assert.False(Play.Active("UI Root/reward_pop"));
+	}
+
+	[Fact]
+	public void J24_LoadingSpinner()
+	{
+		Play.ToIntro();
+		Play.Do("enable UI Root/MyLoading", "send UI Root/MyLoading Loading", "frames 3", "send UI Root/MyLoading OnClick_Close");
+		Assert.True(Play.Active("UI Root/MyLoading"));
+		Assert.Equal(15f, Scene.Lookup("UI Root/MyLoading/loading").transform.localEulerAngles.z);
+		Play.Do("send UI Root/MyLoading Error x");
+		Assert.True(Play.Active("UI Root/MyLoading/message"));
+		Assert.False(Play.Active("UI Root/MyLoading/loading"));
+		Play.Do("send UI Root/MyLoading OnClick_Close");
+		Assert.False(Play.Active("UI Root/MyLoading"));
+	}
+
+	[Fact]
+	public void J25_AdsAroundTheGame()
+	{
+		Play.ToIntro();
+		DEF.gPlay_Count = 1;
+		Play.ToRound();
+		Play.UntilResult();
+		Assert.Contains("[admob] interstitial YOUR_ANDROID_ADMOB_BIG_ID loaded", Play.Log);
+		Assert.Contains("[admob] banner YOUR_ANDROID_ADMOB_SMALL_ID shown", Play.Log);
+		Play.Do("frames 200", "send UI Root/screen_result OnClick_OK", "frames 30", "send UI Root/screen_intro OnClick_Start", "frames 30");
+		Assert.DoesNotContain("interstitial YOUR_ANDROID_ADMOB_BIG_ID shown", Play.Log);
+		DEF.ADMOB = false;
+		Play.UntilResult();
+		string printed = Play.Do("frames 200", "send UI Root/screen_result OnClick_OK", "frames 30");
+		Assert.DoesNotContain("interstitial YOUR_ANDROID_ADMOB_BIG_ID shown", printed);
+		Assert.DoesNotContain("SMALL_ID shown", Play.Log.Substring(Play.Log.LastIndexOf("[start] send OnClick_Start")));
+		DEF.ADMOB = true;
+		Play.Do("send UI Root/screen_intro Open", "frames 30");
+		Assert.Contains("interstitial YOUR_ANDROID_ADMOB_BIG_ID shown", Play.Log);
+	}
+
+	[Fact]
+	public void J26_PushAndCounters()
+	{
+		Play.ToIntro();
+		MyIgaw.LocalPush(3600, "coins wait", 7);
+		MyIgaw.LocalPushBig(60, "text", "title", "big", "summary", 8);
+		MyIgaw.PushGroupDataUpLoad("Level", 3);
+		MyIgaw.ADBRIX_BUY("hero");
+		foreach (string line in new[] { "push 7 in 3600 s: coins wait", "big push 8 in 60 s: text / title / big / summary", "setTargetingData Level = 3", "[igaw] buy hero" })
+			Assert.Contains(line, Play.Log);
+		string printed = Play.Do("send UI Root/pop_all_iap OnClick_Free", "send UI Root/screen_gatcha OnClick_Start");
+		Assert.Equal(1, DEF.gClick_Offerwall);
+		Assert.Equal(1, DEF.gGatcha_Count);
+		Assert.Contains("SAVE", printed);
+		Assert.Equal(0, MyParse.CAR_COUNT - 1);
+	}
 }
