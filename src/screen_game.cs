@@ -63,35 +63,11 @@ public class screen_game : MonoBehaviour {
 		effect_game_abstacle abstacleTemplate = m_UIGame.Find("abstacle").GetComponent<effect_game_abstacle>();
 		abstacleTemplate.GetComponent<UISprite>().width 	= 24;
 		abstacleTemplate.GetComponent<UISprite>().height 	= 440;
-		m_Abstacle 			= new effect_game_abstacle[ 8 ];
+		m_Abstacle 			= MakePool( abstacleTemplate, 8 );
 		m_AbstacleAction 	= new bool[ 8 ];
-		for( int i=0; i<m_Abstacle.Length; i++ ) {
-			m_Abstacle[ i ] = Instantiate( abstacleTemplate, abstacleTemplate.transform.position, Quaternion.identity ) as effect_game_abstacle;
-			m_Abstacle[ i ].transform.parent = abstacleTemplate.transform.parent;
-			m_Abstacle[ i ].transform.localScale = new Vector3( 1, 1, 1 );
-			m_Abstacle[ i ].Init( i );
-		}
-		abstacleTemplate.gameObject.SetActive( false );
-		
-		effect_game_coin coinTemplate = m_UIGame.Find("game_coin").GetComponent<effect_game_coin>();
-		m_Coin = new effect_game_coin[ 10 ];
-		for( int i=0; i<m_Coin.Length; i++ ) {
-			m_Coin[ i ] = Instantiate( coinTemplate, coinTemplate.transform.position, Quaternion.identity ) as effect_game_coin;
-			m_Coin[ i ].transform.parent = coinTemplate.transform.parent;
-			m_Coin[ i ].transform.localScale = new Vector3( 1, 1, 1 );
-			m_Coin[ i ].Init();
-		}
-		coinTemplate.gameObject.SetActive( false );
-		
-		effect_coin effectTemplate = m_UIGame.Find("effect_coin").GetComponent<effect_coin>();
-		m_CoinEffect = new effect_coin[ 10 ];
-		for( int i=0; i<m_CoinEffect.Length; i++ ) {
-			m_CoinEffect[ i ] = Instantiate( effectTemplate, effectTemplate.transform.position, Quaternion.identity ) as effect_coin;
-			m_CoinEffect[ i ].transform.parent = effectTemplate.transform.parent;
-			m_CoinEffect[ i ].transform.localScale = new Vector3( 1, 1, 1 );
-			m_CoinEffect[ i ].Init();
-		}
-		effectTemplate.gameObject.SetActive( false );
+		m_Coin 				= MakePool( m_UIGame.Find("game_coin").GetComponent<effect_game_coin>(), 10 );
+		m_CoinEffect 		= MakePool( m_UIGame.Find("effect_coin").GetComponent<effect_coin>(), 10 );
+		InitPool();
 		
 		m_TempVec.Set( 0, -255, 0 );
 		m_UIHero.transform.localPosition = m_TempVec;
@@ -212,6 +188,17 @@ public class screen_game : MonoBehaviour {
 		
 		MyUnityAds.ShowUnityAds( MyUnityAds.FROM.RETRY );
 		MyParse.SHOW_UNITY_AD( "Retry" );
+	}
+	
+	T[] MakePool<T>( T nTemplate, int nCount ) where T : Component {
+		T[] pool = new T[ nCount ];
+		for( int i=0; i<pool.Length; i++ ) {
+			pool[ i ] = Instantiate( nTemplate, nTemplate.transform.position, Quaternion.identity ) as T;
+			pool[ i ].transform.parent = nTemplate.transform.parent;
+			pool[ i ].transform.localScale = new Vector3( 1, 1, 1 );
+		}
+		nTemplate.gameObject.SetActive( false );
+		return pool;
 	}
 	
 	void InitPool() {

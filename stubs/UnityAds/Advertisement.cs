@@ -1,5 +1,5 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements). No ad service is asked: a shown video plays
-// to its end at once and answers Finished.
+// to its end at once, pausing the application while it plays, and answers Finished.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -27,9 +27,12 @@ namespace UnityEngine.Advertisements
 
 		public static bool isReady(string zoneId) { return m_Initialized; }
 
+		/// <summary>With pause set, the application is paused while the video plays.</summary>
 		public static void Show(string zoneId, ShowOptions options)
 		{
+			if (options.pause) Scene.Pause(true);
 			Debug.Log("[unityads] video " + zoneId + " played to its end");
+			if (options.pause) Scene.Pause(false);
 			options.resultCallback(ShowResult.Finished);
 		}
 	}
