@@ -73,7 +73,7 @@ public class JobTests
 	{
 		string data = Play.Folder();
 		Play.ToIntro(data);
-		DEF.gPlay_Count = 3;
+		DEF.gPlay_Count = 13;
 		DEF.SetScoreLevel(60);
 		Play.ToRound();
 		Play.UntilResult();
@@ -90,7 +90,12 @@ public class JobTests
 		Assert.Equal(coins + 200, DEF.GetCoin());
 		Play.Do("send UI Root/screen_result OnClick_Upgrade");
 		Assert.True(Play.Active("UI Root/screen_upgrade"));
-		Play.Do("send UI Root/screen_upgrade OnClick_Close", "key escape", "frames 10");
+		Assert.Contains("[Result] go share", Play.Do("send UI Root/screen_upgrade OnClick_Close", "send UI Root/screen_result OnClick_Share"));
+		Assert.Equal(100, DEF.gRATE);
+		Play.Do("key escape", "frames 10");
+		Assert.True(Play.Active("UI Root/screen_result/touch/rate_pop"));
+		Play.Do("send UI Root/screen_result/touch/rate_pop Close", "key escape", "frames 10");
+		Assert.Equal(-1, DEF.gRATE);
 		Assert.True(Play.Active("UI Root/screen_intro"));
 		Assert.False(Play.Active("UI Root/screen_result"));
 		Play.Start(data);

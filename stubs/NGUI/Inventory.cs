@@ -23,9 +23,8 @@ public class InvGameItem
 	public Quality quality = Quality.Plain;
 	public int itemLevel = 1;
 	public InvBaseItem baseItem { get; private set; }
-	int mId;
 
-	public InvGameItem(int id, InvBaseItem bi) { mId = id; baseItem = bi; }
+	public InvGameItem(int id, InvBaseItem bi) { baseItem = bi; }
 
 	public override string ToString() { return quality + " " + baseItem.name + " (level " + itemLevel + ")"; }
 }
