@@ -160,10 +160,7 @@ public class screen_game : MonoBehaviour {
 		m_OverTimer = 0;
 		m_UIRetry.SetActive( false );
 		
-		for( int i=0; i<m_Abstacle.Length; i++ ) {
-			m_Abstacle[ i ].Init( i );
-			m_AbstacleAction[ i ] = false;
-		}
+		InitAbstacle();
 		m_ReadyTimer 	= 60;
 		m_AbstacleTimer = 0;
 		SoundEffectPlay( DEF_SOUND.getCountDown );
@@ -201,11 +198,15 @@ public class screen_game : MonoBehaviour {
 		return pool;
 	}
 	
-	void InitPool() {
+	void InitAbstacle() {
 		for( int i=0; i<m_Abstacle.Length; i++ ) {
 			m_Abstacle[ i ].Init( i );
 			m_AbstacleAction[ i ] = false;
 		}
+	}
+	
+	void InitPool() {
+		InitAbstacle();
 		for( int i=0; i<m_Coin.Length; i++ ) {
 			m_Coin[ i ].Init();
 		}
