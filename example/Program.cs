@@ -13,7 +13,7 @@ using UnityEngine;
 public static class Program
 {
 	// Nothing listens on this port of this machine, so the smart-check request fails at once.
-	const string NO_SMART_CHECK = "http://127.0.0.1:9/DigHero";
+	const string NO_SMART_CHECK = "http://127.0.0.1:9/";
 
 	public static int Main(string[] args)
 	{

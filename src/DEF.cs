@@ -233,6 +233,7 @@ public class DEF
 		EncryptedPlayerPrefs.SetInt("gScoreLevel",gScoreLevel);
 		EncryptedPlayerPrefs.SetInt("gCoinLevel",gCoinLevel);
 		EncryptedPlayerPrefs.SetInt("gSuperLevel",gSuperLevel);
+		EncryptedPlayerPrefs.SetInt("gTurn_On_Count",gTurn_On_Count);
 
         // Every entry is followed by a comma, so 20 heroes give "a,b,...,t," and splitting yields
         // 21 parts, the last one empty.
@@ -320,6 +321,8 @@ public class DEF
             gCoinLevel = EncryptedPlayerPrefs.GetInt("gCoinLevel");
             gSuperLevel = EncryptedPlayerPrefs.GetInt("gSuperLevel");
         }
+
+        if (EncryptedPlayerPrefs.HasKey("gTurn_On_Count")) gTurn_On_Count = EncryptedPlayerPrefs.GetInt("gTurn_On_Count");
 
         // A missing ADMOB key leaves the current flag unchanged.
         if (EncryptedPlayerPrefs.HasKey("ADMOB"))

@@ -12,7 +12,7 @@ public class JobTests
 		Play.Do("frames 400");
 		string log = Play.Log;
 		Assert.Contains("HAVE NO SAVE FILE", log);
-		Assert.Contains("Connect : http://127.0.0.1:9/DigHero", log);
+		Assert.Contains("Connect : http://127.0.0.1:9/", log);
 		Assert.Contains("[social] Player signed in", log);
 		Assert.Contains("[analytics] screen Logo", log);
 		Assert.Contains("[igaw] firstTimeExperience Install", log);
@@ -369,6 +369,7 @@ public class JobTests
 		Assert.Equal(-1, DEF.gRATE);
 		Assert.Equal(42, DEF.gFreeGatcha);
 		Assert.False(DEF.ADMOB);
+		Assert.Equal(1, DEF.gTurn_On_Count);
 		string prefs = Path.Combine(data, "prefs.txt");
 		File.WriteAllText(prefs, File.ReadAllText(prefs).Replace("gBestScore\t55", "gBestScore\t99999"));
 		Play.Start(data);
