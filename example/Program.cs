@@ -44,6 +44,7 @@ public static class Program
 			else if (args[i] == "--installed") UnityPlayerActivity.Installed.AddRange(value.Split(','));
 			else if (args[i] == "--scene") scene = value;
 		}
+		Directory.CreateDirectory(Application.persistentDataPath);
 
 		if (scene == "ads-sample") new GameObject("IgawDASampleScene").AddComponent<IgawDASampleScene>();
 		else if (scene == "inventory") LoadInventory();

@@ -111,7 +111,7 @@ public class DEF
     {
         int mTemp;
 	    // Height-to-width ratio scaled by a million. For example, 1920x1080 gives 1777777.
-	    mTemp = Screen.height*1000000/Screen.width;
+	    mTemp = (int)((long)Screen.height*1000000/Screen.width);
 
         int mTemp_0 = 1777777;//16:9
 	    int mTemp_0_4_3 = 1333333;

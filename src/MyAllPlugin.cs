@@ -92,7 +92,10 @@ public class MyAllPlugin : MonoBehaviour
 	/////////////////// 앱스토어 이동
 	public void OpenAppStore (string nAndroid, string nIOS)
 	{
-		Android_OpenAppstore (nAndroid);
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+			Application.OpenURL (nIOS);
+		else
+			Android_OpenAppstore (nAndroid);
 	}
 	
 	public void Android_OpenAppstore (string nUrl)
@@ -191,9 +194,9 @@ public class MyAllPlugin : MonoBehaviour
 		yield return new WaitForSeconds( 1.0F );
 		if (type == SocialType.All) {
 			if (Application.platform == RuntimePlatform.Android) {
-				PostImageToCommonShare (DEF.ANDROID_URL, nUrl);
+				Share ();
 			} else {
-				PostImageToCommonShare (DEF.IOS_URL, nUrl);
+				PostImageToCommonShare (string.Format ("{0}/{1}", Application.persistentDataPath, fileName), nUrl);
 			}
 			Debug.Log ("Twitter Post : " + fileName);
 		}

@@ -402,6 +402,13 @@ public class MyInHouse : MonoBehaviour
 
 			WWW www = new WWW( nBannerURL );
 			yield return www;
+
+			// A failed download is neither shown nor cached, so the next run asks again.
+			if( www.error != null )
+			{
+				DEF.LOAD = true;
+				yield break;
+			}
 			
 			Texture2D texTmp = new Texture2D( 1024 , 1024 , TextureFormat.RGB24 , false );
 			www.LoadImageIntoTexture( texTmp );
@@ -435,9 +442,9 @@ public class MyInHouse : MonoBehaviour
 	{
 		for( int i = 0 ; i < m_LinkList.Length ; i ++ )
 		{
-			// Prefix match: the first entry whose text begins with nPackage wins. If none matches,
-			// a placeholder string is returned instead of a URL.
-			if( m_LinkList[ i ].StartsWith( nPackage ) )
+			// The first entry whose package field is nPackage wins. If none matches, a placeholder
+			// string is returned instead of a URL.
+			if( m_LinkList[ i ].StartsWith( nPackage + "+" ) )
 			{
 				
 				string[] tLine = m_LinkList[ i ].Split( '+' );
@@ -456,7 +463,7 @@ public class MyInHouse : MonoBehaviour
 	{
 		for( int i = 0 ; i < m_LinkList.Length ; i ++ )
 		{
-			if( m_LinkList[ i ].StartsWith( nPackage ) )
+			if( m_LinkList[ i ].StartsWith( nPackage + "+" ) )
 			{
 				
 				string[] tLine = m_LinkList[ i ].Split( '+' );

@@ -29,6 +29,7 @@ public class MyLoading : MonoBehaviour
 		
 		transform.Find( "loading" ).gameObject.SetActive( false );
 		transform.Find( "message" ).gameObject.SetActive( true );
+		transform.Find( "message" ).GetComponent<UILabel>().text = nMsg;
 	}
 	
 	public void OnClick_Close()

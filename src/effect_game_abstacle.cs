@@ -111,10 +111,10 @@ public class effect_game_abstacle : MonoBehaviour
 
         if (t1Bottom <= tBottom)
         {
-            // Only the obstacle's edges are tested against the hero span, so an obstacle wider
-            // than the hero that covers it completely does not count.
+            // Either obstacle edge inside the hero span, or the obstacle covering the whole span.
             if ((t1Left >= tLeft && t1Left <= tRight)
-                || (t1Right >= tLeft && t1Right <= tRight))
+                || (t1Right >= tLeft && t1Right <= tRight)
+                || (t1Left <= tLeft && t1Right >= tRight))
             {
                 // m_CheckCrush starts at 1000 and becomes 180 on the first update, so no hit is
                 // reported during the warning phase.

@@ -132,10 +132,12 @@ public class pop_melneren : MonoBehaviour
 			else if(m_ButtonTimer == 6)
 			{
 				m_TempVec.Set(0.94f, 0.94f, 1);
+				m_TransButton.localScale = m_TempVec;
 			}
 			else if(m_ButtonTimer == 7)
 			{
 				m_TempVec.Set(0.96f, 0.96f, 1);
+				m_TransButton.localScale = m_TempVec;
 			}
 			else if(m_ButtonTimer == 8)
 			{

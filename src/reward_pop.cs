@@ -37,10 +37,10 @@ public class reward_pop : MonoBehaviour {
 		DrawHero();
 	
 		// Timer values 1 to 5 play the pop-in bounce (1.0, 1.05, 1.1, 1.05, 1.0), then the timer
-		// idles up to 1000.
+		// holds at 5 until OnClickOK.
 		if(m_DrawPOPTimer < 1000)
 		{
-			m_DrawPOPTimer++;
+			if(m_DrawPOPTimer < 5) m_DrawPOPTimer++;
 
 			if(m_DrawPOPTimer == 1)			transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			else if(m_DrawPOPTimer == 2)	transform.localScale = new Vector3(1.05f, 1.05f, 1.0f);

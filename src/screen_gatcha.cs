@@ -203,6 +203,12 @@ public class screen_gatcha : MonoBehaviour {
 				}
 				m_UICoin.text = m_ShowCoin.ToString();
 			}
+			else
+			{
+				// Nothing left to count, e.g. a paid draw synced the shown total.
+				m_CoinTimer = 0;
+				m_Game.SoundEffectStop(DEF_SOUND.getCoinInterface);
+			}
         }
 		else
 		{
@@ -516,10 +522,12 @@ public class screen_gatcha : MonoBehaviour {
 			else if(m_ButtonTimer == 6)
 			{
 				m_TempVec.Set(0.94f, 0.94f, 1.0f);
+				m_TransButton.localScale = m_TempVec;
 			}
 			else if(m_ButtonTimer == 7)
 			{
 				m_TempVec.Set(0.96f, 0.96f, 1.0f);
+				m_TransButton.localScale = m_TempVec;
 			}
 			else if(m_ButtonTimer == 8)
 			{
@@ -579,6 +587,8 @@ public class screen_gatcha : MonoBehaviour {
 			m_UIButton_Free.transform.Find("effect").gameObject.SetActive(false);
 			m_UIFree.gameObject.SetActive(true);
 			m_UIFree.text = DEF.GET_TIME_STRING(DEF.gFreeGatcha, 180, 2);
+			m_UIButtonCount.gameObject.SetActive(DEF.GetCoin() >= 100);
+			m_UIButtonCount.text = (DEF.GetCoin() / 100).ToString();
 			// A null time string marks the end of the 180-length cooldown, which clears the flag
 			// so the button is enabled on the next frame.
 			if(null == DEF.GET_TIME_STRING(DEF.gFreeGatcha, 180, 2))

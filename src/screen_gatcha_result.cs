@@ -89,8 +89,9 @@ public class screen_gatcha_result : MonoBehaviour {
 		}
         m_UINew.gameObject .SetActive (false );
 
-		// Index 1 always gets the new badge, even when already unlocked.
-		if(nIndex == 1 )
+		// A first unlock gets the new badge; so does index 1, which the title secret unlocks
+		// before opening this popup.
+		if(isNewItem || nIndex == 1 )
 		{
             DEF.gCarNew[nIndex] = 100;
             m_UINew.gameObject.SetActive(true);

@@ -32,7 +32,6 @@ public class screen_get_coin : MonoBehaviour {
 		m_UIEffect90.gameObject.SetActive(true);
 		transform.GetComponent<UIPanel>().alpha = 1.0f;
 
-		transform.GetComponent<UIPanel>().alpha=0.0f;
 		DEF.SetCoin( DEF.GetCoin() + m_GetCoin );
 	}
 	
@@ -49,7 +48,6 @@ public class screen_get_coin : MonoBehaviour {
 		// Values from 981 up run the closing sequence; Update_Base_Motion checks this range before
 		// the pop-in range, so it must stay above the pop-in values.
 		m_POPTimer=981;
-		DEF.SetCoin( DEF.GetCoin() + m_GetCoin );
 
 		m_UICoinImage.gameObject.SetActive(false);
 
@@ -133,7 +131,6 @@ public class screen_get_coin : MonoBehaviour {
 			else
 			{
 				m_POPTimer=0;
-				gameObject.SetActive(false);
 			}
 			m_TempVector.Set(c,c,1);
 			transform.localScale = m_TempVector;

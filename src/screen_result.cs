@@ -427,8 +427,7 @@ public class screen_result : MonoBehaviour {
 			}
 			
 			// Counts up 2 coins per frame and snaps to the real total, so an odd difference never
-			// overshoots. If the shown count is already at or above the total, m_CoinTimer keeps
-			// running and input stays locked.
+			// overshoots. A shown count already at or above the total ends the count at once.
 			if( m_ShowCoin < DEF.GetCoin() ) {
 				m_ShowCoin += 2;
 				
@@ -445,6 +444,10 @@ public class screen_result : MonoBehaviour {
 				}
 				
 				m_UICoin.text = m_ShowCoin.ToString();
+			}
+			else {
+				m_CoinTimer = 0;
+				m_Game.SoundEffectStop( DEF_SOUND.getCoinInterface );
 			}
 		}
 		else {

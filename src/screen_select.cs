@@ -93,6 +93,9 @@ public class screen_select : MonoBehaviour {
 
 	public void OnClick_Button()
 	{
+		if (m_Move != DIRECT.STOP)
+			return;
+
 		m_ButtonSort  = BUTTON.OK;
 		m_ButtonMotion = 1;
 	}

@@ -189,6 +189,11 @@ public class screen_shop : MonoBehaviour
 				
 				m_UICoin.text  = m_ShowCoin.ToString();
 			}
+			else
+			{
+				m_CoinTimer = 0;
+				m_Game.SoundEffectStop(DEF_SOUND.getCoinInterface);
+			}
 		}
 		else
 		{

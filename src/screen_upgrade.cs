@@ -8,7 +8,7 @@ public class screen_upgrade : MonoBehaviour
 	UISprite   m_UICoinGage;
 	UISprite   m_UISuperGage;
 	int m_ShowCoin;
-	int m_ShowCoinGab;
+	int m_ShowCoinGab = 10;
 
 	public void OnClick_Open()
 	{
@@ -108,7 +108,7 @@ public class screen_upgrade : MonoBehaviour
 	void Update()
 	{
 		// The shown value moves toward the real total by m_ShowCoinGab and is clamped so it never
-		// overshoots. It stays at 0 until the first upgrade sets the step.
+		// overshoots.
 		if (m_ShowCoin < DEF.GetCoin()) 
 		{
 			m_ShowCoin += m_ShowCoinGab;

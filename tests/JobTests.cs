@@ -28,6 +28,10 @@ public class JobTests
 			Assert.Equal(10, Play.Get<UISprite>("UI Root/screen_intro/" + icon).leftAnchor.absolute);
 			Assert.Equal(1f, Play.Get<UISprite>("UI Root/screen_intro/" + icon).alpha);
 		}
+		Screen.width = 1440;
+		Screen.height = 2560;
+		DEF.INIT();
+		Assert.False(DEF.gPAD);
 	}
 
 	[Fact]
@@ -85,9 +89,12 @@ public class JobTests
 		Assert.True(DEF.GetLevel() >= 1);
 		Assert.Contains("[social] achievement YOUR_MISSION_3_ACHIEVEMENT_ID 100%", Play.Log);
 		Assert.Contains("[analytics] screen Grade Up", Play.Log);
+		Assert.True(Play.Active("UI Root/screen_get_coin"));
+		for (int i = 0; i < 5 && Play.Active("UI Root/screen_get_coin"); i++) Play.Do("send UI Root/screen_get_coin Close", "frames 300");
 		int coins = DEF.GetCoin();
-		Play.Do("send UI Root/screen_result OnClick_UnityAD", "frames 150");
+		Play.Do("send UI Root/screen_result OnClick_UnityAD", "frames 10", "send UI Root/screen_get_coin Close", "frames 150");
 		Assert.Equal(coins + 200, DEF.GetCoin());
+		Assert.Equal((coins + 200).ToString(), Play.Get<UILabel>("UI Root/screen_result/pop/coin").text);
 		Play.Do("send UI Root/screen_result OnClick_Upgrade");
 		Assert.True(Play.Active("UI Root/screen_upgrade"));
 		Assert.Contains("[Result] go share", Play.Do("send UI Root/screen_upgrade OnClick_Close", "send UI Root/screen_result OnClick_Share"));
@@ -111,6 +118,8 @@ public class JobTests
 		Assert.True(Play.Active("UI Root/pop_all_iap/pop_less"));
 		Assert.False(Play.Active("UI Root/pop_all_iap/pop"));
 		DEF.SetCoin(250);
+		Play.Do("frames 30");
+		Assert.Equal("250", Play.Get<UILabel>("UI Root/screen_upgrade/coin/count").text);
 		Play.Do("send UI Root/pop_all_iap OnClick_Close", "send UI Root/screen_upgrade OnClick_ScoreUP", "send UI Root/screen_upgrade OnClick_CoinUP");
 		Assert.Equal(1, DEF.GetScoreLevel());
 		Assert.Equal(1, DEF.GetCoinLevel());
@@ -174,6 +183,7 @@ public class JobTests
 		while (Datamager.PLAYER_NAME(hero) != name) hero++;
 		Assert.Equal(100, DEF.GetHeroOpen(hero));
 		Assert.Equal(100, DEF.gCarNew[hero]);
+		Assert.True(Play.Active("UI Root/screen_gatcha_result/result/new"));
 		Play.Do("send UI Root/screen_gatcha_result OnClick_Share", "key escape", "frames 10");
 		Assert.Contains("[android] ShareBox(", Play.Log);
 		Assert.False(Play.Active("UI Root/screen_gatcha_result"));
@@ -195,8 +205,9 @@ public class JobTests
 		Play.Do("send MyIAP BuyProduct 2_dollar_dighero");
 		Assert.Equal(2400, DEF.GetCoin());
 		Assert.True(Play.Active("UI Root/screen_get_coin"));
-		Play.Do("frames 10", "send UI Root/pop_all_iap OnClick_Open", "send UI Root/pop_all_iap OnClick_Free_AD", "frames 10");
+		Play.Do("frames 10", "send UI Root/screen_get_coin Close", "send UI Root/pop_all_iap OnClick_Open", "send UI Root/pop_all_iap OnClick_Free_AD", "frames 10");
 		Assert.Equal(2520, DEF.GetCoin());
+		Play.Do("send UI Root/screen_get_coin Close", "frames 30");
 		Play.Do("send UI Root/pop_all_iap OnClick_Open", "send UI Root/pop_all_iap OnClick_Free_AD", "frames 10");
 		Assert.Equal(2520, DEF.GetCoin());
 		Assert.True(Play.Get<UISprite>("UI Root/pop_all_iap/pop/free_ad").isGrey);
@@ -214,8 +225,12 @@ public class JobTests
 		Assert.Equal(300, DEF.GetCoin());
 		Assert.Equal("300", Play.Get<UILabel>("UI Root/screen_get_coin/count").text);
 		Play.Do("frames 10");
+		Assert.True(Play.Active("UI Root/screen_get_coin"));
+		Assert.Equal(1f, Play.Get<UIPanel>("UI Root/screen_get_coin").alpha);
+		Play.Do("send UI Root/screen_get_coin Close", "frames 30");
 		Assert.False(Play.Active("UI Root/screen_get_coin"));
-		Play.Do("frames 40");
+		Assert.Equal(300, DEF.GetCoin());
+		Play.Do("frames 10");
 		Assert.InRange(int.Parse(Play.Get<UILabel>("UI Root/screen_shop/coin/count").text), 1, 299);
 		Play.Do("frames 200");
 		Assert.Equal("300", Play.Get<UILabel>("UI Root/screen_shop/coin/count").text);
@@ -386,7 +401,8 @@ public class JobTests
 		Assert.Equal(20, Scene.Lookup("UI Root/screen_select/base").transform.m_Children.FindAll(c => c.gameObject.name == "hero(Clone)").Count);
 		Assert.Equal(UG.COLOR(255, 120, 0), Play.Get<UISprite>("UI Root/screen_select/base/scroll_bar(Clone)#5").color);
 		Assert.Equal(UG.COLOR(255, 255, 255), Play.Get<UISprite>("UI Root/screen_select/base/scroll_bar(Clone)#6").color);
-		Play.Do("send UI Root/screen_select OnClick_Left", "frames 60");
+		Play.Do("send UI Root/screen_select OnClick_Left", "send UI Root/screen_select OnClick_Button", "frames 60");
+		Assert.False(Play.Active("UI Root/screen_select/buy_pop"));
 		Assert.Equal(UG.COLOR(255, 0, 0), Play.Get<UISprite>("UI Root/screen_select/base/scroll_bar(Clone)#19").color);
 		Assert.Equal("[505050]Lock[-]", Play.Get<UILabel>("UI Root/screen_select/base/hero_state_2").text);
 		Play.Do("send UI Root/screen_select OnClick_Button", "frames 20");

@@ -130,6 +130,8 @@ public class RuleTests
 		laser.StartAction();
 		Play.Do("frames 180");
 		Assert.False(laser.CheckCrush(hero, false, false));
+		hero.transform.localPosition = new Vector3(-144, -255, 0);
+		Assert.True(laser.CheckCrush(hero, false, false));
 		Play.Do("frames 30");
 		Assert.False(laser.CheckAction());
 	}
@@ -193,6 +195,7 @@ public class RuleTests
 		Assert.Contains("PACKAGE_NAME : com.z", Play.Log);
 		Assert.Equal("u2", DEF.BANNER_URL);
 		Assert.False(Play.Active("UI Root/MyInHouse/Banner"));
+		Assert.False(System.IO.File.Exists(System.IO.Path.Combine(data, "com.y.jpg")));
 		Assert.True(DEF.LOAD);
 
 		System.IO.File.WriteAllText(packet, " \n");

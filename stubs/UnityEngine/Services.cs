@@ -21,8 +21,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 720; } }
-		public static int height { get { return 1280; } }
+		public static int width { get; internal set; } = 720;
+		public static int height { get; internal set; } = 1280;
 	}
 
 	/// <summary>The start's "key escape" holds the back key down for the next frame.</summary>
