@@ -19,11 +19,11 @@ public class DEF
 	 /// <summary>
 	 /// One open-state slot per hero, so the length must stay equal to HERO_MAX.
 	 /// </summary>
-	 public static int[] gHeroOpen = new int[20];
+	 public static int[] gHeroOpen = new int[HERO_MAX];
 	
 	 public static int gSound_ON =1;
 	
-	public     static int[] gCarNew = new int[20];
+	public     static int[] gCarNew = new int[HERO_MAX];
 
 	//SOCIAL_URL
 	public static string FACEBOOK_URL_WEB 	= "https://www.facebook.com/example.studio";

@@ -285,7 +285,7 @@ public class MyParse
 			// Counts hero slots 0 to 19 whose GetHeroOpen value is at least 100. For example, if
 			// three slots are at 100 or above, the result is 3.
 			int tResult = 0;
-			for( int i = 0 ; i < 20 ; i ++ )
+			for( int i = 0 ; i < DEF.HERO_MAX ; i ++ )
 			{
 				if( DEF.GetHeroOpen( i ) >= 100 )
 				{

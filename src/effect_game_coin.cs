@@ -88,7 +88,7 @@ public class effect_game_coin : MonoBehaviour
                 // cannot pay twice.
                 m_DestroyTimer = 1;
                 // Hero 16 doubles the payout, giving 2 instead of 1 and 20 instead of 10.
-                if (DEF.GetHeroIndex() == 16)
+                if (DEF.GetHeroIndex() == DEF.HERO_SKILL_X2)
                 {
                     if (m_Super) DEF.SetCoin(DEF.GetCoin() + 20);
                     else DEF.SetCoin(DEF.GetCoin() + 2);
@@ -100,7 +100,7 @@ public class effect_game_coin : MonoBehaviour
                 }
                 // Only doubled coins float up and fade with the x2 badge; the others are blanked
                 // at once in DrawDestroy.
-                if (DEF.GetHeroIndex() == 16)
+                if (DEF.GetHeroIndex() == DEF.HERO_SKILL_X2)
                 {
                     m_UIx2.gameObject.SetActive(true);
                     m_Effect = true;
@@ -131,7 +131,7 @@ public class effect_game_coin : MonoBehaviour
     public void StartCrush()
     {
         // This clears a coin with no payout. Hero 18 ignores it, so its coins stay collectible.
-        if (DEF.GetHeroIndex() == 18) return;
+        if (DEF.GetHeroIndex() == DEF.HERO_SKILL_GET_COIN) return;
         if (m_DestroyTimer == 0)
         {
             m_DestroyTimer = 1;

@@ -50,7 +50,7 @@ public class list_item_shop : MonoBehaviour {
         m_UIGage.gameObject.SetActive(false);
 
         // Placeholder tiles return before anything reads per-character data.
-        if (nIndex >= 20)
+        if (nIndex >= DEF.HERO_MAX)
         {
             m_UIBack.spriteName = "shop_back_update";
             m_UINew.gameObject.SetActive(false);
@@ -116,7 +116,7 @@ public class list_item_shop : MonoBehaviour {
     }
     public void OnClick()
     {
-        if (m_Index < 20)
+        if (m_Index < DEF.HERO_MAX)
         {
             // The action fires on the next Update. A second tap restarts the squash.
             m_SelectMotion = 1;

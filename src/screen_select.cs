@@ -546,8 +546,8 @@ public class screen_select : MonoBehaviour {
 	{
 		GameObject Base = transform.Find ("base").Find ("scroll_bar").gameObject;
 		
-		// Fixed at 20; DEF.gHeroOpen and Datamager lookups must cover indices 0 to 19.
-		m_Scroll = new GameObject[20];
+		// One dot and one card per hero; DEF.gHeroOpen and Datamager lookups cover every index.
+		m_Scroll = new GameObject[DEF.HERO_MAX];
 		
 		for (int i = 0; i < m_Scroll.Length; i++) {
 			m_Scroll[i] = (GameObject)Instantiate(Base, Base.transform.position, Quaternion.identity);
@@ -566,7 +566,7 @@ public class screen_select : MonoBehaviour {
 	
 		GameObject Hero = transform.Find ("base").Find ("hero").gameObject;
 
-		m_Hero = new GameObject[20];
+		m_Hero = new GameObject[DEF.HERO_MAX];
 
 		for (int i = 0; i < m_Hero.Length; i++) {
 			m_Hero[i] = (GameObject)Instantiate(Hero, Hero.transform.position, Quaternion.identity);
