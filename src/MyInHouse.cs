@@ -149,14 +149,12 @@ public class MyInHouse : MonoBehaviour
 						// entry is queried.
 						if( gBannerData[ i , 0 ].StartsWith( "com" ) )
 						{
-							string tPACKAGE_NAME = gBannerData[ i , 0 ];
-							MyAndroidPlugin.GetInstance().CallJavaFunc( "isPackageExisted" , tPACKAGE_NAME );
+							MyAndroidPlugin.GetInstance().CallJavaFunc( "isPackageExisted" , gBannerData[ i , 0 ] );
 						}
 					}
 					else if( Application.platform == RuntimePlatform.IPhonePlayer )
 					{
-						string tPACKAGE_NAME = gBannerData[ i , 0 ];
-						MyiOSisPackageExisted( tPACKAGE_NAME );
+						MyiOSisPackageExisted( gBannerData[ i , 0 ] );
 					}
 				}
 			}
@@ -227,12 +225,12 @@ public class MyInHouse : MonoBehaviour
 				{
 					// Ticks 2 to 6 slide x from -275 to -115, in steps of 40, and all positions
 					// are shifted left by m_PADPos.
-					m_TempVec.Set( (float)( -315 + ( 40 * ( m_Timer - 1 ) ) - m_PADPos ) , 290f , 0f );
+					m_TempVec.Set( -315 + ( 40 * ( m_Timer - 1 ) ) - m_PADPos , 290f , 0f );
 				}
 				else if( m_Timer < 9 )
 				{
 					// Ticks 7 and 8 ease back to -120 and -125.
-					m_TempVec.Set( (float)( -115 - ( 5 * ( m_Timer - 6 ) ) - m_PADPos ) , 290f , 0f );
+					m_TempVec.Set( -115 - ( 5 * ( m_Timer - 6 ) ) - m_PADPos , 290f , 0f );
 				}
 				else
 				{

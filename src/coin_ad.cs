@@ -30,17 +30,17 @@ public class coin_ad : MonoBehaviour
             int nGap = m_Timer - 2;
             transform.Find("light").Rotate(new Vector3(0, 0, 30));
             if (nGap % 6 == 0)
-                transform.Find("coin").Find("10coin").transform.localScale = new UnityEngine.Vector3(0.95f, 0.95f, 1.0f);
+                transform.Find("coin").Find("10coin").transform.localScale = new Vector3(0.95f, 0.95f, 1.0f);
             else if (nGap % 6 == 1)
-                transform.Find("coin").Find("10coin").transform.localScale = new UnityEngine.Vector3(1.0f, 1.0f, 1.0f);
+                transform.Find("coin").Find("10coin").transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
             else if (nGap % 6 == 2)
-                transform.Find("coin").Find("10coin").transform.localScale = new UnityEngine.Vector3(1.05f, 1.05f, 1.0f);
+                transform.Find("coin").Find("10coin").transform.localScale = new Vector3(1.05f, 1.05f, 1.0f);
             else if (nGap % 6 == 3)
-                transform.Find("coin").Find("10coin").transform.localScale = new UnityEngine.Vector3(1.1f, 1.1f, 1.0f);
+                transform.Find("coin").Find("10coin").transform.localScale = new Vector3(1.1f, 1.1f, 1.0f);
             else if (nGap % 6 == 4)
-                transform.Find("coin").Find("10coin").transform.localScale = new UnityEngine.Vector3(1.05f, 1.05f, 1.0f);
+                transform.Find("coin").Find("10coin").transform.localScale = new Vector3(1.05f, 1.05f, 1.0f);
             else if (nGap % 6 == 5)
-                transform.Find("coin").Find("10coin").transform.localScale = new UnityEngine.Vector3(1.0f, 1.0f, 1.0f);
+                transform.Find("coin").Find("10coin").transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
         }
     }
 

@@ -113,14 +113,14 @@ public class effect_game_coin : MonoBehaviour
                 //파펠
                 if (m_Super)
                 {
-                    m_FxSuperEffect.transform.Find("Explosion").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
-                    m_FxEffect.transform.Find("spark").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
-                    m_FxEffect.transform.Find("spark 08s").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
+                    m_FxSuperEffect.transform.Find("Explosion").GetComponent<ParticleEmitter>().Emit();
+                    m_FxEffect.transform.Find("spark").GetComponent<ParticleEmitter>().Emit();
+                    m_FxEffect.transform.Find("spark 08s").GetComponent<ParticleEmitter>().Emit();
                 }
                 else
                 {
-                    m_FxEffect.transform.Find("spark").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
-                    m_FxEffect.transform.Find("spark 08s").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
+                    m_FxEffect.transform.Find("spark").GetComponent<ParticleEmitter>().Emit();
+                    m_FxEffect.transform.Find("spark 08s").GetComponent<ParticleEmitter>().Emit();
                 }
                 return true;
             }

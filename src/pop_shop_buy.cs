@@ -112,8 +112,6 @@ public class pop_shop_buy : MonoBehaviour
 	void Update_Charactor_Motion()
 	{
 		m_CharactorTimer++;
-
-		int nIndex = (int)(m_CharactorTimer/4);
 	}
 
 	public void Open(int nIndex)

@@ -80,9 +80,9 @@ public class reward_pop : MonoBehaviour {
 		// Half the sprite height lifts the hero so its bottom edge sits at y 0; ground and name
 		// are placed below it.
 		int ny = transform.Find("hero").GetComponent<UISprite>().height / 2;
-		transform.Find("hero").transform.localPosition = new Vector3(0.0f, (float)(0 + ny), 0.0f);
-		transform.Find("hero").Find("ground").transform.localPosition = new Vector3(0.0f, (float)(-ny - 44), 0.0f);
-		transform.Find("hero").Find("name").transform.localPosition = new Vector3(0.0f, (float)(-ny - 24), 0.0f);
+		transform.Find("hero").transform.localPosition = new Vector3(0.0f, ny, 0.0f);
+		transform.Find("hero").Find("ground").transform.localPosition = new Vector3(0.0f, -ny - 44, 0.0f);
+		transform.Find("hero").Find("name").transform.localPosition = new Vector3(0.0f, -ny - 24, 0.0f);
 		transform.Find("hero").Find("name").GetComponent<UILabel>().text = Datamager.PLAYER_NAME(nIndex);
 	}
 

@@ -190,7 +190,7 @@ public class screen_game : MonoBehaviour {
 	T[] MakePool<T>( T nTemplate, int nCount ) where T : Component {
 		T[] pool = new T[ nCount ];
 		for( int i=0; i<pool.Length; i++ ) {
-			pool[ i ] = Instantiate( nTemplate, nTemplate.transform.position, Quaternion.identity ) as T;
+			pool[ i ] = Instantiate( nTemplate, nTemplate.transform.position, Quaternion.identity );
 			pool[ i ].transform.parent = nTemplate.transform.parent;
 			pool[ i ].transform.localScale = new Vector3( 1, 1, 1 );
 		}

@@ -180,7 +180,7 @@ public class screen_gatcha_result : MonoBehaviour {
 				int		posx = Random.Range(0, 100);
 				m_TempVec.Set(posx-150, posy, 1.0f);
 				m_FxEffect1.transform.localPosition = m_TempVec;
-				m_FxEffect1.transform.Find("spark 08s").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
+				m_FxEffect1.transform.Find("spark 08s").GetComponent<ParticleEmitter>().Emit();
 			}
 			else if(m_EffectTimer%120 == 70)
 			{
@@ -188,7 +188,7 @@ public class screen_gatcha_result : MonoBehaviour {
 				int		posx = Random.Range(0, 100);
 				m_TempVec.Set(posx+50, posy, 1.0f);
 				m_FxEffect2.transform.localPosition = m_TempVec;
-				m_FxEffect2.transform.Find("spark 08s").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
+				m_FxEffect2.transform.Find("spark 08s").GetComponent<ParticleEmitter>().Emit();
 			}
 		}
 		

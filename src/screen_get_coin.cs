@@ -53,8 +53,8 @@ public class screen_get_coin : MonoBehaviour {
 
 		m_UIEffect100.gameObject.SetActive(false);
 		m_UIEffect90.gameObject.SetActive(false);
-		m_FxEffect.transform.Find("spark").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
-		m_FxEffect.transform.Find("spark 08s").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit();
+		m_FxEffect.transform.Find("spark").GetComponent<ParticleEmitter>().Emit();
+		m_FxEffect.transform.Find("spark 08s").GetComponent<ParticleEmitter>().Emit();
 	}
 	
 	/*=========================================================================*/

@@ -328,8 +328,7 @@ public class screen_intro : MonoBehaviour {
 		{
 			// The logo fades by 0.02 per frame and reaches 0 at timer 50. That is when the step
 			// above hides it and arms the entrance.
-			float fAlpha = 1.0f - 0.02f*(float)m_LogoTimer;
-			m_UILogo.alpha = fAlpha;
+			m_UILogo.alpha = 1.0f - 0.02f*m_LogoTimer;
 		}
 		
 		DrawTitle();

@@ -81,7 +81,7 @@ public class screen_result : MonoBehaviour {
 		m_UICoinEffect 				= new effect_coin[ 10 ];
 		effect_coin coinTemplate 	= transform.Find("pop").Find("effect_coin").GetComponent<effect_coin>();
 		for( int i=0; i<m_UICoinEffect.Length; i++ ) {
-			m_UICoinEffect[ i ] = GameObject.Instantiate( coinTemplate, coinTemplate.transform.position, Quaternion.identity ) as effect_coin;
+			m_UICoinEffect[ i ] = GameObject.Instantiate( coinTemplate, coinTemplate.transform.position, Quaternion.identity );
 			m_UICoinEffect[ i ].transform.parent = coinTemplate.transform.parent;
 			m_UICoinEffect[ i ].transform.localScale = new Vector3( 1, 1, 1 );
 			m_UICoinEffect[ i ].Init();
@@ -355,8 +355,8 @@ public class screen_result : MonoBehaviour {
 						if( m_GradeTimer == 3 ) {
 							transform.Find("pop").Find("gage").Find("grade_back").GetComponent<UISprite>().spriteName 	= "new_grade_effect";
 							transform.Find("pop").Find("gage").Find("grade").gameObject.SetActive( false );
-							transform.Find("pop").Find("fx_grade").Find("Explosion 25").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit( );
-							transform.Find("pop").Find("fx_grade").Find("spark 08s").GetComponent<ParticleEmitter>().GetComponent<ParticleEmitter>().Emit( );
+							transform.Find("pop").Find("fx_grade").Find("Explosion 25").GetComponent<ParticleEmitter>().Emit( );
+							transform.Find("pop").Find("fx_grade").Find("spark 08s").GetComponent<ParticleEmitter>().Emit( );
 							transform.Find("pop").Find("fx_grade_color").gameObject.SetActive( true );
 							
 							// Starts the coin count-up, which also pauses the gauge, because the

@@ -550,7 +550,7 @@ public class screen_select : MonoBehaviour {
 		m_Scroll = new GameObject[DEF.HERO_MAX];
 		
 		for (int i = 0; i < m_Scroll.Length; i++) {
-			m_Scroll[i] = (GameObject)Instantiate(Base, Base.transform.position, Quaternion.identity);
+			m_Scroll[i] = Instantiate(Base, Base.transform.position, Quaternion.identity);
 			m_Scroll[i].transform.parent = Base.transform.parent;
 			m_Scroll[i].GetComponent<UISprite>().width = 10;
 			m_Scroll[i].GetComponent<UISprite>().height = 10;
@@ -569,7 +569,7 @@ public class screen_select : MonoBehaviour {
 		m_Hero = new GameObject[DEF.HERO_MAX];
 
 		for (int i = 0; i < m_Hero.Length; i++) {
-			m_Hero[i] = (GameObject)Instantiate(Hero, Hero.transform.position, Quaternion.identity);
+			m_Hero[i] = Instantiate(Hero, Hero.transform.position, Quaternion.identity);
 			m_Hero[i].transform.parent = Hero.transform.parent;
 			m_Hero[i].GetComponent<UISprite>().spriteName = Datamager.GET_FROND_FRAME(i, 1);
 			m_Hero[i].GetComponent<UISprite>().MakePixelPerfect();

@@ -73,7 +73,7 @@ public class screen_shop : MonoBehaviour
 
 		list_item_shop Shop = transform.Find ("Scroll").Find ("Grid").Find ("item").GetComponent<list_item_shop> ();
 		for (int i = 0; i < m_List.Length; i++) {
-			m_List[i] = (list_item_shop)Instantiate(Shop, Shop.transform.position, Quaternion.identity);
+			m_List[i] = Instantiate(Shop, Shop.transform.position, Quaternion.identity);
 			m_List[i].transform.parent = Shop.transform.parent;
 			m_List[i].transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			m_List[i].gameObject.SetActive(true);
