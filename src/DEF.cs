@@ -23,7 +23,7 @@ public class DEF
 	
 	 public static int gSound_ON =1;
 	
-	public     static int[] gCarNew = new int[HERO_MAX];
+	public     static int[] gHeroNew = new int[HERO_MAX];
 
 	//SOCIAL_URL
 	public static string FACEBOOK_URL_WEB 	= "https://www.facebook.com/example.studio";

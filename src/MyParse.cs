@@ -278,7 +278,7 @@ public class MyParse
 
 	
 	// Property
-	public static int CAR_COUNT
+	public static int HERO_COUNT
 	{
 		get
 		{

@@ -62,7 +62,7 @@ public class list_item_shop : MonoBehaviour {
         m_Close = false;
         m_UIPrice.text = Datamager.PLAYER_PRICE(m_Index).ToString();
 
-        if (DEF.gCarNew[nIndex] > 0)
+        if (DEF.gHeroNew[nIndex] > 0)
         {
             m_NewTimer = 1;
             m_UINew.gameObject.SetActive(true);

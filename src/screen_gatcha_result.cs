@@ -72,7 +72,7 @@ public class screen_gatcha_result : MonoBehaviour {
 
 			isNewItem = true;
 
-			DEF.gCarNew[nIndex] = 100;
+			DEF.gHeroNew[nIndex] = 100;
 			DEF.SetHeroOpen(nIndex, 100);
 
             m_UIGage.gameObject.SetActive(false);
@@ -93,7 +93,7 @@ public class screen_gatcha_result : MonoBehaviour {
 		// before opening this popup.
 		if(isNewItem || nIndex == 1 )
 		{
-            DEF.gCarNew[nIndex] = 100;
+            DEF.gHeroNew[nIndex] = 100;
             m_UINew.gameObject.SetActive(true);
 		}
 

@@ -8,12 +8,12 @@ public class screen_intro : MonoBehaviour {
 	
 	private UISprite			m_UIShop;
 	private UISprite			m_UIGatcha;
-	private UISprite			m_UIUp;
+	private UISprite			m_UIMoreGame;
 	private UISprite			m_UIRanking;
 	private UISprite			m_UIAchieve;
 	private UISprite			m_UISetting;
 	private UISprite			m_UIRate;
-	private UISprite			m_UIFaceBook;
+	private UISprite			m_UIShare;
 	
 	private UISprite			m_UILogo;
 	
@@ -121,7 +121,7 @@ public class screen_intro : MonoBehaviour {
 		// count is above 5.
 		if(m_HintCount==5) {
 			DEF.SetHeroOpen(1, 100);
-			DEF.gCarNew[1] = 100;
+			DEF.gHeroNew[1] = 100;
 			DEF.SAVE();
 
 			GameObject.Find("UI Root").transform.Find("screen_gatcha_result").GetComponent<screen_gatcha_result>().Open(1);
@@ -193,12 +193,12 @@ public class screen_intro : MonoBehaviour {
 
 		m_UIShop		= transform.Find("icon_shop").GetComponent<UISprite>();
 		m_UIGatcha		= transform.Find("icon_gatcha").GetComponent<UISprite>();
-		m_UIUp			= transform.Find("icon_moregame").GetComponent<UISprite>();
+		m_UIMoreGame			= transform.Find("icon_moregame").GetComponent<UISprite>();
 		m_UIRanking		= transform.Find("icon_ranking").GetComponent<UISprite>();
 		m_UIAchieve		= transform.Find("icon_achieve").GetComponent<UISprite>();
 		m_UISetting		= transform.Find("icon_setting").GetComponent<UISprite>();
 		m_UIRate		= transform.Find("icon_rate").GetComponent<UISprite>();
-		m_UIFaceBook	= transform.Find("icon_share").GetComponent<UISprite>();
+		m_UIShare	= transform.Find("icon_share").GetComponent<UISprite>();
 		
 		m_ScreenGatcha  = GameObject.Find("UI Root").transform.Find("screen_gatcha").GetComponent<screen_gatcha>();
 		m_ScreenShop    = GameObject.Find("UI Root").transform.Find("screen_shop").GetComponent<screen_shop>();
@@ -235,12 +235,12 @@ public class screen_intro : MonoBehaviour {
 		m_UIPress.gameObject.SetActive(false);
 		m_UIShop.gameObject.SetActive(false);
 		m_UIGatcha.gameObject.SetActive(false);
-		m_UIUp.gameObject.SetActive(false);
+		m_UIMoreGame.gameObject.SetActive(false);
 		m_UIRanking.gameObject.SetActive(false);
 		m_UIAchieve.gameObject.SetActive(false);
 		m_UISetting.gameObject.SetActive(false);
 		m_UIRate.gameObject.SetActive(false);
-		m_UIFaceBook.gameObject.SetActive(false);
+		m_UIShare.gameObject.SetActive(false);
 		
 		if(DEF.gSound_ON==1) {
 			m_UISetting.spriteName = "intro_sound_on";
@@ -380,8 +380,8 @@ public class screen_intro : MonoBehaviour {
 		m_IconTimer++;
 		
 		bool bShow = false;
-		for(int i=0; i<DEF.gCarNew.Length; i++) {
-			if(DEF.gCarNew[i]>0) {
+		for(int i=0; i<DEF.gHeroNew.Length; i++) {
+			if(DEF.gHeroNew[i]>0) {
 				bShow = true;
 				break;
 			}
@@ -503,8 +503,8 @@ public class screen_intro : MonoBehaviour {
 			if(m_StartMotion>1000 && m_StartMotion<=1012) {
 				m_UIRate.leftAnchor.absolute  	= -(m_StartMotion-1000)*20;
 				m_UIRate.rightAnchor.absolute 	= -(m_StartMotion-1000)*20 + 70;
-				m_UIFaceBook.leftAnchor.absolute 	= -80 + (m_StartMotion-1000)*20;
-				m_UIFaceBook.rightAnchor.absolute 	= -80 + (m_StartMotion-1000)*20 + 70;
+				m_UIShare.leftAnchor.absolute 	= -80 + (m_StartMotion-1000)*20;
+				m_UIShare.rightAnchor.absolute 	= -80 + (m_StartMotion-1000)*20 + 70;
 				
 				fAlpha = 0;
 				// The alpha steps 0.7, 0.4, 0.1, then 0, so each pair disappears well before its
@@ -519,13 +519,13 @@ public class screen_intro : MonoBehaviour {
 					fAlpha = 0.1f;
 				}
 				m_UIRate.alpha = fAlpha;
-				m_UIFaceBook.alpha = fAlpha;
+				m_UIShare.alpha = fAlpha;
 			}
 			if(m_StartMotion>1003 && m_StartMotion<=1015) {
 				m_UISetting.leftAnchor.absolute  	= -(m_StartMotion-1003)*20;
 				m_UISetting.rightAnchor.absolute 	= -(m_StartMotion-1003)*20 + 70;
-				m_UIUp.leftAnchor.absolute 	= -80 + (m_StartMotion-1003)*20;
-				m_UIUp.rightAnchor.absolute 	= -80 + (m_StartMotion-1003)*20 + 70;
+				m_UIMoreGame.leftAnchor.absolute 	= -80 + (m_StartMotion-1003)*20;
+				m_UIMoreGame.rightAnchor.absolute 	= -80 + (m_StartMotion-1003)*20 + 70;
 				
 				fAlpha = 0;
 				if(m_StartMotion==1004) {
@@ -538,7 +538,7 @@ public class screen_intro : MonoBehaviour {
 					fAlpha = 0.1f;
 				}
 				m_UISetting.alpha = fAlpha;
-				m_UIUp.alpha = fAlpha;
+				m_UIMoreGame.alpha = fAlpha;
 			}
 			
 			if(m_StartMotion>1006 && m_StartMotion<=1018) {
@@ -667,13 +667,13 @@ public class screen_intro : MonoBehaviour {
 			
 			if(m_StartMotion>6 && m_StartMotion<=11) {
 				if(m_StartMotion==7) {
-					m_UIUp.gameObject.SetActive(true);
+					m_UIMoreGame.gameObject.SetActive(true);
 					m_UISetting.gameObject.SetActive(true);
 				}
 				m_UISetting.leftAnchor.absolute  	= -100 + (m_StartMotion-6)*20;
 				m_UISetting.rightAnchor.absolute 	= -100 + (m_StartMotion-6)*20 + 70;
-				m_UIUp.leftAnchor.absolute 	= 30 - (m_StartMotion-6)*20;
-				m_UIUp.rightAnchor.absolute 	= 30 - (m_StartMotion-6)*20 + 70;
+				m_UIMoreGame.leftAnchor.absolute 	= 30 - (m_StartMotion-6)*20;
+				m_UIMoreGame.rightAnchor.absolute 	= 30 - (m_StartMotion-6)*20 + 70;
 				
 				float fAlpha = 0;
 				if(m_StartMotion==11) {
@@ -689,25 +689,25 @@ public class screen_intro : MonoBehaviour {
 					fAlpha = 0.1f;
 				}
 				m_UISetting.alpha = fAlpha;
-				m_UIUp.alpha = fAlpha;
+				m_UIMoreGame.alpha = fAlpha;
 			}
 			else if(m_StartMotion==12) {
 				m_UISetting.leftAnchor.absolute  	= 10;
 				m_UISetting.rightAnchor.absolute 	= 80;
-				m_UIUp.leftAnchor.absolute 	= -80;
-				m_UIUp.rightAnchor.absolute 	= -10;
+				m_UIMoreGame.leftAnchor.absolute 	= -80;
+				m_UIMoreGame.rightAnchor.absolute 	= -10;
 			}
 			
 			
 			if(m_StartMotion>9 && m_StartMotion<=14) {
 				if(m_StartMotion==10) {
 					m_UIRate.gameObject.SetActive(true);
-					m_UIFaceBook.gameObject.SetActive(true);
+					m_UIShare.gameObject.SetActive(true);
 				}
 				m_UIRate.leftAnchor.absolute  	= -100 + (m_StartMotion-9)*20;
 				m_UIRate.rightAnchor.absolute 	= -100 + (m_StartMotion-9)*20 + 70;
-				m_UIFaceBook.leftAnchor.absolute 	= 30 - (m_StartMotion-9)*20;
-				m_UIFaceBook.rightAnchor.absolute 	= 30 - (m_StartMotion-9)*20 + 70;
+				m_UIShare.leftAnchor.absolute 	= 30 - (m_StartMotion-9)*20;
+				m_UIShare.rightAnchor.absolute 	= 30 - (m_StartMotion-9)*20 + 70;
 				
 				float fAlpha = 0;
 				if(m_StartMotion==14) {
@@ -723,13 +723,13 @@ public class screen_intro : MonoBehaviour {
 					fAlpha = 0.1f;
 				}
 				m_UIRate.alpha = fAlpha;
-				m_UIFaceBook.alpha = fAlpha;
+				m_UIShare.alpha = fAlpha;
 			}
 			else if(m_StartMotion==15) {
 				m_UIRate.leftAnchor.absolute  	= 10;
 				m_UIRate.rightAnchor.absolute 	= 80;
-				m_UIFaceBook.leftAnchor.absolute 	= -80;
-				m_UIFaceBook.rightAnchor.absolute 	= -10;
+				m_UIShare.leftAnchor.absolute 	= -80;
+				m_UIShare.rightAnchor.absolute 	= -10;
 				
 				// The entrance ends here. Ads start only after every icon has settled.
 				m_StartMotion = 0;

@@ -47,9 +47,9 @@ public class screen_shop : MonoBehaviour
 		m_Game.VolumeBGM (1.0f);
 
 		// Closing the shop clears every "new" mark.
-		for (int i = 0; i < DEF.gCarNew.Length; i++) 
+		for (int i = 0; i < DEF.gHeroNew.Length; i++) 
 		{
-			DEF.gCarNew[i] = 0;
+			DEF.gHeroNew[i] = 0;
 		}
 		
 		GameObject.Find("UI Root").transform.Find("screen_game").GetComponent<screen_game> ().CharactorChange ();

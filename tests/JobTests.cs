@@ -156,12 +156,12 @@ public class JobTests
 		Play.Do("send UI Root/pop_all_iap OnClick_Close", "send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 3", "send UI Root/screen_shop/pop_shop_buy Buy");
 		Assert.Equal(100, DEF.GetHeroOpen(5));
 		Assert.Equal(200, DEF.GetCoin());
-		DEF.gCarNew[5] = 100;
+		DEF.gHeroNew[5] = 100;
 		Play.Do("send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 3");
 		Assert.Equal(5, DEF.GetHeroIndex());
 		Play.Do("send UI Root/screen_shop/Scroll/Grid/item(Clone)#5 OnClick", "frames 30");
 		Assert.False(Play.Active("UI Root/screen_shop"));
-		Assert.Equal(0, DEF.gCarNew[5]);
+		Assert.Equal(0, DEF.gHeroNew[5]);
 		Assert.Equal("hero_franken_r1", Play.Get<UISprite>("UI Root/screen_game/game/hero").spriteName);
 		Play.Start(data);
 		Assert.Equal(5, DEF.GetHeroIndex());
@@ -182,7 +182,7 @@ public class JobTests
 		int hero = 0;
 		while (Datamager.PLAYER_NAME(hero) != name) hero++;
 		Assert.Equal(100, DEF.GetHeroOpen(hero));
-		Assert.Equal(100, DEF.gCarNew[hero]);
+		Assert.Equal(100, DEF.gHeroNew[hero]);
 		Assert.True(Play.Active("UI Root/screen_gatcha_result/result/new"));
 		Play.Do("send UI Root/screen_gatcha_result OnClick_Share", "key escape", "frames 10");
 		Assert.Contains("[android] ShareBox(", Play.Log);
@@ -325,7 +325,7 @@ public class JobTests
 		Assert.Equal(0, DEF.GetHeroOpen(1));
 		Play.Do("send UI Root/screen_intro OnClick_Title");
 		Assert.Equal(100, DEF.GetHeroOpen(1));
-		Assert.Equal(100, DEF.gCarNew[1]);
+		Assert.Equal(100, DEF.gHeroNew[1]);
 		Assert.True(Play.Active("UI Root/screen_gatcha_result"));
 		Assert.Equal("KING JELLY", Play.Get<UILabel>("UI Root/screen_gatcha_result/result/title/name").text);
 		Assert.Contains("[social] achievement YOUR_MISSION_2_ACHIEVEMENT_ID 100%", Play.Log);
@@ -556,6 +556,6 @@ public class JobTests
 		Assert.Equal(1, DEF.gClick_Offerwall);
 		Assert.Equal(1, DEF.gGatcha_Count);
 		Assert.Contains("SAVE", printed);
-		Assert.Equal(0, MyParse.CAR_COUNT - 1);
+		Assert.Equal(0, MyParse.HERO_COUNT - 1);
 	}
 }
