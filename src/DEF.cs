@@ -109,24 +109,24 @@ public class DEF
     /// </summary>
     public static void INIT()
     {
-        int mTemp;
+        int tRatio;
 	    // Height-to-width ratio scaled by a million. For example, 1920x1080 gives 1777777.
-	    mTemp = (int)((long)Screen.height*1000000/Screen.width);
+	    tRatio = (int)((long)Screen.height*1000000/Screen.width);
 
-        int mTemp_0 = 1777777;//16:9
-	    int mTemp_0_4_3 = 1333333;
-        int mTemp_0_3_2 = 1500000;
+        int tRatio_16_9 = 1777777;//16:9
+	    int tRatio_4_3 = 1333333;
+        int tRatio_3_2 = 1500000;
 
         // Keeps one decimal digit of the ratio, so 1777777 becomes 17 and any 16:9 screen matches.
         // 4:3 gives 13 and sets gPAD.
-        mTemp = mTemp/100000;
-        mTemp_0 = mTemp_0/100000;
-        mTemp_0_4_3 = mTemp_0_4_3/100000;
-        mTemp_0_3_2 = mTemp_0_3_2/100000;
+        tRatio = tRatio/100000;
+        tRatio_16_9 = tRatio_16_9/100000;
+        tRatio_4_3 = tRatio_4_3/100000;
+        tRatio_3_2 = tRatio_3_2/100000;
 
         gPAD = false;
         
-	    if(mTemp == mTemp_0 )
+	    if(tRatio == tRatio_16_9 )
 	    {
             
         }

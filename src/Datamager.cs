@@ -1053,15 +1053,15 @@ public class Datamager {
         // The span is never zero for levels 0 and up because each threshold is higher than the one
         // before, so this division is defined there.
         float lMaxScore = GET_LEVEL_SCORE(true) - GET_LEVEL_SCORE(false);
-        float lGibun = lBestScore / lMaxScore;
+        float lRatio = lBestScore / lMaxScore;
 
 
         // Only the top is clamped; a score below the current threshold gives a negative value.
-        if (lGibun > 1) {
-            lGibun = 1;
+        if (lRatio > 1) {
+            lRatio = 1;
         }
 
-        return lGibun;
+        return lRatio;
     }
 
     /// <summary>

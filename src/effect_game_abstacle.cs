@@ -86,8 +86,8 @@ public class effect_game_abstacle : MonoBehaviour
             DEF.DEBUG("!!!!!!!!!!!!!!!!!!! DO NOT CRUSH CHECK !!!!!!!!!!!!!!!!!!!");
             return false;
         }
-        Vector3 tPos1 = this.transform.localPosition;
-        Vector3 tPos2 = nHero.transform.localPosition;
+        Vector3 tObstaclePos = this.transform.localPosition;
+        Vector3 tHeroPos = nHero.transform.localPosition;
         
         // Uses a hitbox narrower than the sprite, 80% of its width, or 60% when nSuper is set.
         float nHalfWidth = nHero.width * 0.4f;
@@ -95,26 +95,26 @@ public class effect_game_abstacle : MonoBehaviour
         if (nSuper)
             nHalfWidth = nHero.width * 0.3f;
 
-        float tLeft = tPos2.x - nHalfWidth;
-        float tRight = tPos2.x + nHalfWidth;
-        float tBottom = tPos2.y + nHero.height / 2;
-        float t1Left = tPos1.x - this.GetComponent<UISprite>().width / 2;
-        float t1Right = tPos1.x + this.GetComponent<UISprite>().width / 2;
+        float tHeroLeft = tHeroPos.x - nHalfWidth;
+        float tHeroRight = tHeroPos.x + nHalfWidth;
+        float tHeroBottom = tHeroPos.y + nHero.height / 2;
+        float tObstacleLeft = tObstaclePos.x - this.GetComponent<UISprite>().width / 2;
+        float tObstacleRight = tObstaclePos.x + this.GetComponent<UISprite>().width / 2;
 
-        float t1Bottom = tPos1.y - this.GetComponent<UISprite>().height / 2;
+        float tObstacleBottom = tObstaclePos.y - this.GetComponent<UISprite>().height / 2;
 
         if (DEF.GetHeroIndex() == 15)
         {
-            tLeft += 10;
-            tRight -= 10;
+            tHeroLeft += 10;
+            tHeroRight -= 10;
         }
 
-        if (t1Bottom <= tBottom)
+        if (tObstacleBottom <= tHeroBottom)
         {
             // Either obstacle edge inside the hero span, or the obstacle covering the whole span.
-            if ((t1Left >= tLeft && t1Left <= tRight)
-                || (t1Right >= tLeft && t1Right <= tRight)
-                || (t1Left <= tLeft && t1Right >= tRight))
+            if ((tObstacleLeft >= tHeroLeft && tObstacleLeft <= tHeroRight)
+                || (tObstacleRight >= tHeroLeft && tObstacleRight <= tHeroRight)
+                || (tObstacleLeft <= tHeroLeft && tObstacleRight >= tHeroRight))
             {
                 // m_CheckCrush starts at 1000 and becomes 180 on the first update, so no hit is
                 // reported during the warning phase.

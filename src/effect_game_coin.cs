@@ -64,8 +64,8 @@ public class effect_game_coin : MonoBehaviour
         // Only live coins are pulled, so a collected coin keeps its spot while it fades.
         if (m_DestroyTimer == 0)
         {
-            float Dis = Vector3.Distance(transform.localPosition, nHero);
-            if (Dis < 90)
+            float dis = Vector3.Distance(transform.localPosition, nHero);
+            if (dis < 90)
             {
                 // Each call closes 20% of the gap, so the coin eases in: 80 units away becomes 64
                 // after one call.
@@ -166,10 +166,10 @@ public class effect_game_coin : MonoBehaviour
                 m_CoinTimer++;
                 // Super coins bob instead, going up 1 unit for 8 updates and then down 1 unit for
                 // 8.
-                int Fra = (m_CoinTimer / 8) % 2;
+                int nFrame = (m_CoinTimer / 8) % 2;
                 m_TempVec = transform.localPosition;
-                if (Fra == 0) m_TempVec.y += 1;
-                if (Fra == 1) m_TempVec.y -= 1;
+                if (nFrame == 0) m_TempVec.y += 1;
+                if (nFrame == 1) m_TempVec.y -= 1;
                 transform.localPosition = m_TempVec;
             }
         }

@@ -454,37 +454,37 @@ public class screen_select : MonoBehaviour {
 		// only takes effect once it has run out.
 		if (m_ButtonMotion > 0) 
 		{
-			Transform T = null;
+			Transform tButton = null;
 
 			if (m_ButtonSort == BUTTON.OK)
 			{
-				T = transform.Find ("base").Find ("button").transform;
+				tButton = transform.Find ("base").Find ("button").transform;
 			}
 			else if (m_ButtonSort == BUTTON.LEFT)
 			{
-				T = transform.Find ("base").Find ("left_bt").transform;
+				tButton = transform.Find ("base").Find ("left_bt").transform;
 			}
 			else if (m_ButtonSort == BUTTON.RIGHT)
 			{
-				T = transform.Find ("base").Find ("right_bt").transform;
+				tButton = transform.Find ("base").Find ("right_bt").transform;
 			}
 			
 			m_ButtonMotion ++;
 			if (m_ButtonMotion == 2)
 			{
-				T.localScale = new Vector3 (0.90f, 0.90f, 1.0f);
+				tButton.localScale = new Vector3 (0.90f, 0.90f, 1.0f);
 			}
 			else if(m_ButtonMotion == 3)
 			{
-				T.localScale = new Vector3 (1.0f, 1.0f, 1.0f);
+				tButton.localScale = new Vector3 (1.0f, 1.0f, 1.0f);
 			}
 			else if(m_ButtonMotion == 4)
 			{
-				T.localScale = new Vector3 (1.10f, 1.10f, 1.0f);
+				tButton.localScale = new Vector3 (1.10f, 1.10f, 1.0f);
 			}
 			else if(m_ButtonMotion == 5)
 			{
-				T.localScale = new Vector3 (1.0f, 1.0f, 1.0f);
+				tButton.localScale = new Vector3 (1.0f, 1.0f, 1.0f);
 			}
 			else
 			{
