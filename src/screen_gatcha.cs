@@ -218,7 +218,7 @@ public class screen_gatcha : MonoBehaviour {
      
     void Update_PopMotion()
     {
-		// in
+		// out
         if (m_PopTimer > 1000)
         {
             m_PopTimer += 1;
@@ -231,7 +231,7 @@ public class screen_gatcha : MonoBehaviour {
             }
             m_UIPanel.transform.localPosition = m_TempVec;
         }
-		// out
+		// in
         else if (m_PopTimer > 0)
         {
             m_PopTimer += 1;

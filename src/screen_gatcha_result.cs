@@ -221,7 +221,7 @@ public class screen_gatcha_result : MonoBehaviour {
 
     void DrawPOPMotion()
     {
-		// popin
+		// popout
         if (m_PopTimer > 1000)
         {
             m_PopTimer += 1;
@@ -258,7 +258,7 @@ public class screen_gatcha_result : MonoBehaviour {
             m_TempVec.Set(s, s, s);
             transform.localScale = m_TempVec;
         }
-		// popout
+		// popin
         else  if (m_PopTimer > 0)
         {
             m_PopTimer += 1;
